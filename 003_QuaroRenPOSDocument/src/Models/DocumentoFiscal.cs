@@ -741,6 +741,7 @@ namespace QuaroRen.POSDocument.Models
                 printer.NewLines(_configuracionImpresora.NumeroLineasFinal);
                 printer.PartialPaperCut();
                 printer.PrintDocument();
+                GuardarDocumento(_configuracion.LastedDocuments, JsonConvert.SerializeObject(this));
                 // Releasing the printer makes any second print call on this instance throw. That
                 // call's catch then only deletes the files.
                 printer = null;
@@ -847,6 +848,7 @@ namespace QuaroRen.POSDocument.Models
                 printer.NewLines(_configuracionImpresora.NumeroLineasFinal);
                 printer.PartialPaperCut();
                 printer.PrintDocument();
+                GuardarDocumento(_configuracion.LastedDocuments, JsonConvert.SerializeObject(this));
                 printer = null;
                 File.Delete(_configuracion.WatchDocumentFolder + @"\" + _configuracion.DocumentFileName);
                 File.Delete(_configuracion.WatchDocumentFolder + @"\" + _configuracion.DetailDocumentFileName);

@@ -97,9 +97,9 @@ namespace Quaroren.PrinterServicesConfiguration.ValidationProfiles
             .NotNull().WithMessage("Debe especificar el tipo de documento")
             .NotEmpty().WithMessage("Debe especificar el tipo de documento");
 
-            // This condition applies only when the document type is NFiscal. It currently adds no
+            // This condition applies only when the document type is Regular. It currently adds no
             // rules.
-            When(configuration => configuration.modeloDocumento == ModeloDocumentoEnum.NFiscal, () =>
+            When(configuration => configuration.modeloDocumento == ModeloDocumentoEnum.Regular, () =>
             {
             });
         }
