@@ -1,0 +1,166 @@
+-- BD_MARCAJE for MariaDB (standing in for SQL Server), loaded into database dbo by
+-- stubs/mariadb/start with sql_mode MSSQL. Tables are created only when missing, views and
+-- procedures are replaced, catalogue rows are inserted only when missing: loading it again keeps
+-- the data. Procedure values bind by position, so parameter order is the order the DAO passes.
+
+-- ---------------------------------------------------------------- reports
+CREATE TABLE IF NOT EXISTS Reporte (
+  Id INT AUTO_INCREMENT PRIMARY KEY,
+  NombreMostrar VARCHAR(200), NombreReporte VARCHAR(200), Ruta VARCHAR(500), Xml LONGTEXT,
+  Descripcion VARCHAR(500), StringSql TEXT, StringSqlValores TEXT, Estatus INT NOT NULL DEFAULT 1,
+  IdModulo INT NOT NULL DEFAULT 1, ImpImpresora TINYINT(1) NOT NULL DEFAULT 0,
+  TipoListado TINYINT(1) NOT NULL DEFAULT 0, Usuario VARCHAR(100), FechaOperacion DATETIME,
+  EstacionPc VARCHAR(100));
+
+CREATE TABLE IF NOT EXISTS ReporteModulo (Id INT PRIMARY KEY, NombreDescriptivo VARCHAR(200));
+INSERT IGNORE INTO ReporteModulo VALUES (1, 'MARCAJE'), (2, 'PERSONAL');
+
+-- Control types a report parameter is asked with.
+CREATE TABLE IF NOT EXISTS TipoC (Id SMALLINT PRIMARY KEY, Nombre VARCHAR(100), Estatus INT NOT NULL DEFAULT 1);
+INSERT IGNORE INTO TipoC VALUES (1, 'TEXTO', 1), (2, 'FECHA', 1), (3, 'LISTA', 1), (4, 'CHECK', 1);
+
+CREATE TABLE IF NOT EXISTS ReporteParametroDetalle (
+  Id INT AUTO_INCREMENT PRIMARY KEY, IdReporte INT NOT NULL, Secuencia INT NOT NULL,
+  Etiqueta VARCHAR(200), Descripcion VARCHAR(500), IdTipoC SMALLINT NOT NULL,
+  Dependencia VARCHAR(500), ValueMember VARCHAR(200), DisplayMember VARCHAR(200), CommandSql TEXT,
+  Opcional TINYINT(1) NOT NULL DEFAULT 0, Multiselect TINYINT(1) NOT NULL DEFAULT 0, Valor VARCHAR(500),
+  TipoDependencia VARCHAR(100), DeSistema TINYINT(1) NOT NULL DEFAULT 0);
+
+CREATE OR REPLACE VIEW VW_Reportes AS
+  SELECT Id, NombreMostrar, NombreReporte, Ruta, Xml, Descripcion, StringSql, StringSqlValores,
+         Estatus, IdModulo, ImpImpresora, TipoListado FROM Reporte;
+CREATE OR REPLACE VIEW VW_ReporteModulo AS SELECT Id, NombreDescriptivo FROM ReporteModulo;
+CREATE OR REPLACE VIEW VW_TipoC AS SELECT Id, Nombre, Estatus FROM TipoC;
+CREATE OR REPLACE VIEW VW_ReporteParametroDetalle AS
+  SELECT Id, Secuencia, Etiqueta, Descripcion, IdReporte, IdTipoC, Dependencia, ValueMember,
+         DisplayMember, CommandSql, Opcional, Multiselect, Valor, TipoDependencia, DeSistema
+  FROM ReporteParametroDetalle;
+
+DELIMITER //
+CREATE OR REPLACE PROCEDURE InsertReporte(pNombreMostrar VARCHAR(200), pNombreReporte VARCHAR(200),
+  pRuta VARCHAR(500), pXml LONGTEXT, pDescripcion VARCHAR(500), pStringSql TEXT, pStringSqlValores TEXT,
+  pEstatus INT, pIdModulo INT, pImpImpresora TINYINT(1), pTipoListado TINYINT(1), pUsuario VARCHAR(100),
+  pFechaOperacion DATETIME, pEstacionPc VARCHAR(100), INOUT id INT)
+BEGIN
+  INSERT INTO Reporte (NombreMostrar, NombreReporte, Ruta, Xml, Descripcion, StringSql, StringSqlValores,
+    Estatus, IdModulo, ImpImpresora, TipoListado, Usuario, FechaOperacion, EstacionPc)
+  VALUES (pNombreMostrar, pNombreReporte, pRuta, pXml, pDescripcion, pStringSql, pStringSqlValores,
+    pEstatus, pIdModulo, pImpImpresora, pTipoListado, pUsuario, pFechaOperacion, pEstacionPc);
+  SET id = LAST_INSERT_ID();
+END //
+
+CREATE OR REPLACE PROCEDURE UpdateReporte(id INT, pNombreMostrar VARCHAR(200), pNombreReporte VARCHAR(200),
+  pRuta VARCHAR(500), pXml LONGTEXT, pDescripcion VARCHAR(500), pStringSql TEXT, pStringSqlValores TEXT,
+  pEstatus INT, pIdModulo INT, pImpImpresora TINYINT(1), pTipoListado TINYINT(1), pUsuario VARCHAR(100),
+  pFechaOperacion DATETIME, pEstacionPc VARCHAR(100))
+BEGIN
+  UPDATE Reporte SET NombreMostrar = pNombreMostrar, NombreReporte = pNombreReporte, Ruta = pRuta,
+    Xml = pXml, Descripcion = pDescripcion, StringSql = pStringSql, StringSqlValores = pStringSqlValores,
+    Estatus = pEstatus, IdModulo = pIdModulo, ImpImpresora = pImpImpresora, TipoListado = pTipoListado,
+    Usuario = pUsuario, FechaOperacion = pFechaOperacion, EstacionPc = pEstacionPc
+  WHERE Reporte.Id = id;
+END //
+
+-- The parameters of one report, replaced as a whole. pXml holds one element per parameter:
+-- <Parametros><Parametro><Secuencia>1</Secuencia><Etiqueta/><Descripcion/><IdTipoC>1</IdTipoC>
+-- <Dependencia/><ValueMember/><DisplayMember/><CommandSql/><Opcional>0</Opcional>
+-- <Multiselect>0</Multiselect><Valor/><TipoDependencia/><DeSistema>0</DeSistema></Parametro>...</Parametros>
+-- Flags are 1/0 (or true/false).
+CREATE OR REPLACE PROCEDURE InsertReporteParametroDetalle(pXml LONGTEXT, pIdReporte INT)
+BEGIN
+  DECLARE i INT DEFAULT 1;
+  DECLARE n INT DEFAULT ExtractValue(pXml, 'count(/Parametros/Parametro)');
+  DECLARE p VARCHAR(50);
+  DELETE FROM ReporteParametroDetalle WHERE IdReporte = pIdReporte;
+  WHILE i <= n DO
+    SET p = CONCAT('/Parametros/Parametro[', i, ']/');
+    INSERT INTO ReporteParametroDetalle (IdReporte, Secuencia, Etiqueta, Descripcion, IdTipoC, Dependencia,
+      ValueMember, DisplayMember, CommandSql, Opcional, Multiselect, Valor, TipoDependencia, DeSistema)
+    VALUES (pIdReporte, ExtractValue(pXml, CONCAT(p, 'Secuencia')), ExtractValue(pXml, CONCAT(p, 'Etiqueta')),
+      ExtractValue(pXml, CONCAT(p, 'Descripcion')), ExtractValue(pXml, CONCAT(p, 'IdTipoC')),
+      ExtractValue(pXml, CONCAT(p, 'Dependencia')), ExtractValue(pXml, CONCAT(p, 'ValueMember')),
+      ExtractValue(pXml, CONCAT(p, 'DisplayMember')), ExtractValue(pXml, CONCAT(p, 'CommandSql')),
+      ExtractValue(pXml, CONCAT(p, 'Opcional')) IN ('1', 'true', 'True'),
+      ExtractValue(pXml, CONCAT(p, 'Multiselect')) IN ('1', 'true', 'True'),
+      ExtractValue(pXml, CONCAT(p, 'Valor')), ExtractValue(pXml, CONCAT(p, 'TipoDependencia')),
+      ExtractValue(pXml, CONCAT(p, 'DeSistema')) IN ('1', 'true', 'True'));
+    SET i = i + 1;
+  END WHILE;
+END //
+
+-- The database's functions a report may call, and the parameters of one of them.
+CREATE OR REPLACE PROCEDURE ListarFuncionesReporte()
+BEGIN
+  SELECT ROUTINE_NAME AS ObjectName FROM information_schema.ROUTINES
+  WHERE ROUTINE_SCHEMA = DATABASE() AND ROUTINE_TYPE = 'FUNCTION' ORDER BY ROUTINE_NAME;
+END //
+
+CREATE OR REPLACE PROCEDURE ListarParametrosFunciones(pFuncion VARCHAR(200))
+BEGIN
+  SELECT PARAMETER_NAME AS ParameterName, DATA_TYPE AS ParameterDataType FROM information_schema.PARAMETERS
+  WHERE SPECIFIC_SCHEMA = DATABASE() AND SPECIFIC_NAME = pFuncion AND ORDINAL_POSITION > 0
+  ORDER BY ORDINAL_POSITION;
+END //
+DELIMITER ;
+
+-- ---------------------------------------------------------------- clock-in devices
+CREATE TABLE IF NOT EXISTS DispositivoGrupo (Id INT PRIMARY KEY, Nombre VARCHAR(100));
+INSERT IGNORE INTO DispositivoGrupo VALUES (1, 'FUTRONIC'), (2, 'DIGITALPERSONA');
+
+CREATE TABLE IF NOT EXISTS DispositivoMarcaje (
+  Id INT AUTO_INCREMENT PRIMARY KEY, Modelo VARCHAR(200), Marca VARCHAR(200), Tipo VARCHAR(100),
+  Imagen LONGBLOB, IdGrupo INT);
+
+-- The device this terminal clocks in with.
+CREATE TABLE IF NOT EXISTS ConfiguracionMarcaje (
+  Id INT AUTO_INCREMENT PRIMARY KEY, IdDispositivo INT NOT NULL, Dispositivo VARCHAR(200));
+
+CREATE OR REPLACE VIEW VW_DispositivoMarcaje AS SELECT Id, Modelo, Marca, Tipo, Imagen, IdGrupo FROM DispositivoMarcaje;
+CREATE OR REPLACE VIEW VW_ConfiguracionMarcaje AS SELECT Id, IdDispositivo, Dispositivo FROM ConfiguracionMarcaje;
+CREATE OR REPLACE VIEW VW_DispositivoGrupo AS SELECT Id, Nombre FROM DispositivoGrupo;
+
+DELIMITER //
+CREATE OR REPLACE PROCEDURE InsertarDispositivoMarcaje(pModelo VARCHAR(200), pMarca VARCHAR(200),
+  pTipo VARCHAR(100), pImagen LONGBLOB, INOUT id INT, pIdGrupo INT)
+BEGIN
+  INSERT INTO DispositivoMarcaje (Modelo, Marca, Tipo, Imagen, IdGrupo) VALUES (pModelo, pMarca, pTipo, pImagen, pIdGrupo);
+  SET id = LAST_INSERT_ID();
+END //
+
+-- With every value but the id null, the device is removed.
+CREATE OR REPLACE PROCEDURE UpdateDispositivoMarcaje(id INT, pModelo VARCHAR(200), pMarca VARCHAR(200),
+  pTipo VARCHAR(100), pImagen LONGBLOB, pIdGrupo INT)
+BEGIN
+  IF pModelo IS NULL AND pMarca IS NULL AND pTipo IS NULL AND pImagen IS NULL AND pIdGrupo IS NULL THEN
+    DELETE FROM DispositivoMarcaje WHERE DispositivoMarcaje.Id = id;
+  ELSE
+    UPDATE DispositivoMarcaje SET Modelo = pModelo, Marca = pMarca, Tipo = pTipo, Imagen = pImagen, IdGrupo = pIdGrupo
+    WHERE DispositivoMarcaje.Id = id;
+  END IF;
+END //
+
+CREATE OR REPLACE PROCEDURE InsertarDispositivoMarcajeConf(pIdDispositivo INT, pDispositivo VARCHAR(200), INOUT id INT)
+BEGIN
+  INSERT INTO ConfiguracionMarcaje (IdDispositivo, Dispositivo) VALUES (pIdDispositivo, pDispositivo);
+  SET id = LAST_INSERT_ID();
+END //
+
+CREATE OR REPLACE PROCEDURE UpdateDispositivoMarcajeConf(id INT, pIdDispositivo INT, pDispositivo VARCHAR(200))
+BEGIN
+  UPDATE ConfiguracionMarcaje SET IdDispositivo = pIdDispositivo, Dispositivo = pDispositivo
+  WHERE ConfiguracionMarcaje.Id = id;
+END //
+DELIMITER ;
+
+-- nomina.UpdateReporte: the removal Eliminar sends; an estatus of 0 hides the report everywhere.
+DELIMITER //
+CREATE OR REPLACE PROCEDURE nomina.UpdateReporte(id INT, pNombreMostrar VARCHAR(200), pNombreReporte VARCHAR(200),
+  pRuta VARCHAR(500), pXml LONGTEXT, pStringSql TEXT, pEstatus INT, pUsuario VARCHAR(100),
+  pFechaOperacion DATETIME, pEstacionPc VARCHAR(100))
+BEGIN
+  UPDATE dbo.Reporte SET NombreMostrar = pNombreMostrar, NombreReporte = pNombreReporte, Ruta = pRuta,
+    Xml = pXml, StringSql = pStringSql, Estatus = pEstatus, Usuario = pUsuario,
+    FechaOperacion = pFechaOperacion, EstacionPc = pEstacionPc
+  WHERE dbo.Reporte.Id = id;
+END //
+DELIMITER ;
