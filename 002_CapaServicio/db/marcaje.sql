@@ -164,3 +164,152 @@ BEGIN
   WHERE dbo.Reporte.Id = id;
 END //
 DELIMITER ;
+
+-- ---------------------------------------------------------------- business layer
+-- A person is keyed by IdPersonal in the NORMAL edition and by Cedula in the other. Procedures
+-- that take one text key (pClave) read it as a Cedula when some person has that Cedula, else as
+-- an IdPersonal; those that take both resolve IdPersonal from the Cedula when it is 0.
+CREATE TABLE IF NOT EXISTS Cargo (IdCargo INT AUTO_INCREMENT PRIMARY KEY, Descripcion VARCHAR(200) NOT NULL);
+
+CREATE TABLE IF NOT EXISTS Personal (
+  IdPersonal INT AUTO_INCREMENT PRIMARY KEY, Cedula VARCHAR(20) NOT NULL, Nombres VARCHAR(100) NOT NULL,
+  Apellidos VARCHAR(100) NOT NULL, FechaIngreso DATE, FechaNacimiento DATE, Direccion VARCHAR(300),
+  Telefono VARCHAR(30), Celular VARCHAR(30), UsaCarnet TINYINT(1) NOT NULL DEFAULT 0, NumeroCarnet VARCHAR(50),
+  Fotografia LONGBLOB, Nacionalidad INT NOT NULL DEFAULT 0, Activo TINYINT(1) NOT NULL DEFAULT 1, IdCargo INT,
+  MarcajeInterdiario TINYINT(1) NOT NULL DEFAULT 0);
+
+-- One stored fingerprint template of a person.
+CREATE TABLE IF NOT EXISTS Patron (
+  IdPatron INT AUTO_INCREMENT PRIMARY KEY, IdPersonal INT NOT NULL, Mano INT NOT NULL, Dedo INT NOT NULL, Patron LONGBLOB);
+
+-- The application's users; Clave is kept encrypted (QuaroRen.Identity.Crypto).
+CREATE TABLE IF NOT EXISTS Seguridad (
+  IdSeguridad INT AUTO_INCREMENT PRIMARY KEY, IdPersonal INT, UserName VARCHAR(50) NOT NULL UNIQUE,
+  Clave VARCHAR(500) NOT NULL, Rol INT NOT NULL DEFAULT 1);
+
+-- One entry/exit record per person and day.
+CREATE TABLE IF NOT EXISTS ControlAcceso (
+  IdControlAcceso INT AUTO_INCREMENT PRIMARY KEY, IdPersonal INT NOT NULL, Fecha DATE NOT NULL,
+  HoraEntrada DATETIME, HoraSalida DATETIME, IdPatronEntrada INT, FotografiaEntrada LONGBLOB,
+  IdPatronSalida INT, FotografiaSalida LONGBLOB, UsoCarnet TINYINT(1), IdZonaHoraria VARCHAR(100));
+
+-- Every punch, entry or exit (TipoMarcaje 0 ENTRADA, 1 SALIDA).
+CREATE TABLE IF NOT EXISTS Marcaje (
+  IdMarcaje INT AUTO_INCREMENT PRIMARY KEY, IdPersonal INT NOT NULL, TipoMarcaje INT NOT NULL, Fecha DATETIME NOT NULL,
+  UsoCarnet TINYINT(1), IdPatron INT, IdZonaHoraria VARCHAR(100), Fotografia LONGBLOB);
+
+CREATE OR REPLACE VIEW VW_Personal AS
+  SELECT p.IdPersonal, p.Cedula, p.Nombres, p.Apellidos, p.FechaIngreso, p.FechaNacimiento, p.Direccion,
+         p.Telefono, p.Celular, p.UsaCarnet, p.NumeroCarnet, p.Fotografia, p.Nacionalidad, p.Activo, p.IdCargo,
+         c.Descripcion AS Cargo, p.MarcajeInterdiario, s.UserName AS UsuarioAplicacion,
+         (SELECT MAX(a.HoraEntrada) FROM ControlAcceso a WHERE a.IdPersonal = p.IdPersonal) AS FechaUltimaEntrada,
+         (SELECT MAX(a.HoraSalida) FROM ControlAcceso a WHERE a.IdPersonal = p.IdPersonal) AS FechaUltimaSalida
+  FROM Personal p LEFT JOIN Cargo c ON c.IdCargo = p.IdCargo LEFT JOIN Seguridad s ON s.IdPersonal = p.IdPersonal;
+
+DELIMITER //
+CREATE OR REPLACE PROCEDURE ListarPersonal(pClave VARCHAR(20))
+BEGIN
+  SELECT * FROM VW_Personal v
+  WHERE pClave IS NULL OR v.Cedula = pClave
+     OR (CAST(v.IdPersonal AS CHAR) = pClave AND NOT EXISTS (SELECT 1 FROM Personal c WHERE c.Cedula = pClave))
+  ORDER BY v.Apellidos, v.Nombres;
+END //
+
+CREATE OR REPLACE PROCEDURE ListarPatronesPersonalActivo()
+BEGIN
+  SELECT p.IdPersonal, t.IdPatron, p.Cedula, p.Nombres, p.Apellidos, p.Nacionalidad, p.Fotografia, t.Patron AS Template
+  FROM Patron t JOIN Personal p ON p.IdPersonal = t.IdPersonal
+  WHERE p.Activo = 1 AND t.Patron IS NOT NULL ORDER BY t.IdPatron;
+END //
+
+CREATE OR REPLACE PROCEDURE ListarCarnetPersonal()
+BEGIN
+  SELECT * FROM VW_Personal WHERE Activo = 1 AND UsaCarnet = 1 AND NumeroCarnet IS NOT NULL;
+END //
+
+CREATE OR REPLACE PROCEDURE CantMarcajeDiariaxTrabajador(pCedula VARCHAR(20), pIdPersonal INT)
+BEGIN
+  IF IFNULL(pIdPersonal, 0) = 0 THEN SET pIdPersonal = (SELECT IdPersonal FROM Personal WHERE Cedula = pCedula LIMIT 1); END IF;
+  SELECT COUNT(*) AS Cantidad FROM Marcaje WHERE IdPersonal = pIdPersonal AND DATE(Fecha) = CURDATE();
+END //
+
+CREATE OR REPLACE PROCEDURE ObtenerUltimoMarcaje()
+BEGIN
+  SELECT MAX(Fecha) AS Fecha FROM Marcaje;
+END //
+
+CREATE OR REPLACE PROCEDURE ObtenerUltimosAccesos(pClave VARCHAR(20))
+BEGIN
+  SELECT m.TipoMarcaje, m.Fecha FROM Marcaje m JOIN Personal p ON p.IdPersonal = m.IdPersonal
+  WHERE p.Cedula = pClave
+     OR (CAST(p.IdPersonal AS CHAR) = pClave AND NOT EXISTS (SELECT 1 FROM Personal c WHERE c.Cedula = pClave))
+  ORDER BY m.Fecha DESC, m.IdMarcaje DESC LIMIT 5;
+END //
+
+CREATE OR REPLACE PROCEDURE ObtenerAccesoPorFecha(pIdPersonal INT, pCedula VARCHAR(20), pFecha DATETIME)
+BEGIN
+  IF IFNULL(pIdPersonal, 0) = 0 THEN SET pIdPersonal = (SELECT IdPersonal FROM Personal WHERE Cedula = pCedula LIMIT 1); END IF;
+  SELECT a.IdPersonal, p.Cedula, a.Fecha, a.HoraEntrada, a.HoraSalida, a.IdPatronEntrada, a.FotografiaEntrada,
+         a.UsoCarnet, a.IdZonaHoraria
+  FROM ControlAcceso a JOIN Personal p ON p.IdPersonal = a.IdPersonal
+  WHERE a.IdPersonal = pIdPersonal AND a.Fecha = DATE(pFecha) ORDER BY a.IdControlAcceso DESC LIMIT 1;
+END //
+
+-- A punch: with the day's entry carried in (pHoraEntrada) it is the exit, set or moved on that
+-- day's record; without it, in interdaily mode, it closes the previous day's open entry as the
+-- exit; otherwise it opens the day's record as the entry. Every punch is also kept in Marcaje.
+-- tipo comes back 0 (ENTRADA) or 1 (SALIDA).
+CREATE OR REPLACE PROCEDURE GuardarMarcaje(pIdPersonal INT, pCedula VARCHAR(20), pIdPatron INT,
+  pIdZonaHoraria VARCHAR(100), pUsoCarnet TINYINT(1), pFecha DATETIME, pFotografia LONGBLOB,
+  pHoraEntrada DATETIME, pModoInterdiario TINYINT(1), INOUT tipo INT)
+BEGIN
+  DECLARE vAbierto INT DEFAULT NULL;
+  IF IFNULL(pIdPersonal, 0) = 0 THEN SET pIdPersonal = (SELECT IdPersonal FROM Personal WHERE Cedula = pCedula LIMIT 1); END IF;
+  IF pHoraEntrada IS NOT NULL THEN
+    SET vAbierto = (SELECT MAX(IdControlAcceso) FROM ControlAcceso WHERE IdPersonal = pIdPersonal AND Fecha = DATE(pFecha));
+  ELSEIF pModoInterdiario THEN
+    SET vAbierto = (SELECT MAX(IdControlAcceso) FROM ControlAcceso WHERE IdPersonal = pIdPersonal
+                    AND Fecha = DATE(pFecha) - INTERVAL 1 DAY AND HoraSalida IS NULL);
+  END IF;
+  IF vAbierto IS NOT NULL THEN
+    UPDATE ControlAcceso SET HoraSalida = pFecha, IdPatronSalida = pIdPatron, FotografiaSalida = pFotografia
+    WHERE IdControlAcceso = vAbierto;
+    SET tipo = 1;
+  ELSE
+    INSERT INTO ControlAcceso (IdPersonal, Fecha, HoraEntrada, IdPatronEntrada, FotografiaEntrada, UsoCarnet, IdZonaHoraria)
+    VALUES (pIdPersonal, DATE(pFecha), pFecha, pIdPatron, pFotografia, pUsoCarnet, pIdZonaHoraria);
+    SET tipo = 0;
+  END IF;
+  INSERT INTO Marcaje (IdPersonal, TipoMarcaje, Fecha, UsoCarnet, IdPatron, IdZonaHoraria, Fotografia)
+  VALUES (pIdPersonal, tipo, pFecha, pUsoCarnet, pIdPatron, pIdZonaHoraria, pFotografia);
+END //
+
+CREATE OR REPLACE PROCEDURE ListarPatron(pClave VARCHAR(20), pMano INT, pDedo INT)
+BEGIN
+  SELECT t.IdPatron, t.IdPersonal, p.Cedula, t.Mano, t.Dedo, t.Patron
+  FROM Patron t JOIN Personal p ON p.IdPersonal = t.IdPersonal
+  WHERE t.Mano = pMano AND t.Dedo = pDedo AND (p.Cedula = pClave
+     OR (CAST(p.IdPersonal AS CHAR) = pClave AND NOT EXISTS (SELECT 1 FROM Personal c WHERE c.Cedula = pClave)))
+  ORDER BY t.IdPatron DESC LIMIT 1;
+END //
+
+CREATE OR REPLACE PROCEDURE EliminarPatron(pIdPatron INT)
+BEGIN
+  DELETE FROM Patron WHERE IdPatron = pIdPatron;
+END //
+
+CREATE OR REPLACE PROCEDURE ListarSeguridad()
+BEGIN
+  SELECT IdSeguridad, IdPersonal, UserName, Clave, Rol FROM Seguridad ORDER BY UserName;
+END //
+
+-- A position with IdCargo 0 is inserted, any other updated.
+CREATE OR REPLACE PROCEDURE GuardarCargo(pIdCargo INT, pDescripcion VARCHAR(200))
+BEGIN
+  IF pIdCargo = 0 THEN
+    INSERT INTO Cargo (Descripcion) VALUES (pDescripcion);
+  ELSE
+    UPDATE Cargo SET Descripcion = pDescripcion WHERE IdCargo = pIdCargo;
+  END IF;
+END //
+DELIMITER ;

@@ -19,6 +19,15 @@ namespace QuaroRen.Tests.Datos
                 Ejecutar("DELETE FROM " + tabla);
         }
 
+        /// <summary>
+        /// A person as the staff screen registers one; returns the IdPersonal.
+        /// </summary>
+        public static int Persona(string cedula, bool activo = true, string carnet = null, bool interdiario = false)
+        {
+            return System.Convert.ToInt32(Ejecutar("INSERT INTO Personal (Cedula, Nombres, Apellidos, Activo, UsaCarnet, NumeroCarnet, MarcajeInterdiario) " +
+                "VALUES (@p0, 'ANA', 'PEREZ', @p1, @p2, @p3, @p4); SELECT LAST_INSERT_ID()", cedula, activo, carnet != null, carnet, interdiario));
+        }
+
         public static object Ejecutar(string sql, params object[] valores)
         {
             using (var conexion = new MySqlConnection(Cadena))

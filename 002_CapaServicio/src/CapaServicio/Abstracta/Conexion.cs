@@ -45,6 +45,19 @@ namespace CapaServicio.Abstracta
                 _SqlConnectionStringBuilder.InitialCatalog);
             Modulo.ServidorActual = _SqlConnectionStringBuilder.DataSource;
         }
+
+        /// <summary>
+        /// For the business classes, which are handed their connection string. With none, no
+        /// Database is created until a caller builds the class again with one.
+        /// </summary>
+        public Conexion(string cadenaConexion)
+        {
+            _SqlServerConectionString = cadenaConexion;
+            if (!string.IsNullOrEmpty(cadenaConexion))
+            {
+                _SqlServerBaseDatos = new SqlDatabase(cadenaConexion);
+            }
+        }
     }
     #endregion
 
