@@ -1,4 +1,5 @@
 using System;
+using BorderStyle = System.Windows.Forms.BorderStyle;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;

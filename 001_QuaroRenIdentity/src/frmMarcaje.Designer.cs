@@ -92,7 +92,7 @@ namespace QuaroRen.Identity
             this.radGroupBox1.Controls.Add(this.txtNumeroCarnet);
             this.radGroupBox1.Controls.Add(this.picFoto);
             this.radGroupBox1.Controls.Add(this.picCheck1);
-            this.radGroupBox1.Controls.Add(this.btnAdministracion);
+            this.Controls.Add(this.btnAdministracion);
             this.radGroupBox1.Cursor = System.Windows.Forms.Cursors.Default;
             this.radGroupBox1.FooterTextAlignment = System.Drawing.ContentAlignment.MiddleCenter;
             this.radGroupBox1.HeaderAlignment = Telerik.WinControls.UI.Primitives.HeaderAlignment.Center;
@@ -108,7 +108,7 @@ namespace QuaroRen.Identity
             // 
             this.txtNumeroCarnet.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.txtNumeroCarnet.Cursor = System.Windows.Forms.Cursors.No;
-            this.txtNumeroCarnet.Enabled = false;
+            this.txtNumeroCarnet.Enabled = true;
             this.txtNumeroCarnet.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25F, ((System.Drawing.FontStyle)((System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Underline))), System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtNumeroCarnet.ForeColor = System.Drawing.Color.Black;
             this.txtNumeroCarnet.Location = new System.Drawing.Point(557, 626);
@@ -142,7 +142,7 @@ namespace QuaroRen.Identity
             // 
             // btnAdministracion
             // 
-            this.btnAdministracion.Location = new System.Drawing.Point(597, 55);
+            this.btnAdministracion.Location = new System.Drawing.Point(560, 402);
             this.btnAdministracion.Name = "btnAdministracion";
             this.btnAdministracion.Size = new System.Drawing.Size(100, 24);
             this.btnAdministracion.TabIndex = 2;
@@ -386,6 +386,8 @@ namespace QuaroRen.Identity
             this.grid.MasterTemplate.EnableGrouping = false;
             this.grid.MasterTemplate.ForeColor = System.Drawing.Color.Black;
             this.grid.MasterTemplate.ShowRowHeaderColumn = false;
+            this.grid.Columns.Add("TipoMarcaje", "TIPO");
+            this.grid.Columns.Add("Fecha", "FECHA Y HORA");
             this.grid.Name = "grid";
             this.grid.ReadOnly = true;
             this.grid.RowHeaderImage = null;

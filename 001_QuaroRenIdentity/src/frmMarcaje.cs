@@ -566,7 +566,7 @@ namespace QuaroRen.Identity
                     // other type.
                     lblTipoMarcaje.Text = TipoMarcar.ToString().ToUpperInvariant();
 
-                    if (TipoMarcar == EnumTipoMarcaje.Entrada)
+                    if (TipoMarcar == EnumTipoMarcaje.ENTRADA)
                         lblTipoMarcaje.ForeColor = Color.Lime;
                     else
                         lblTipoMarcaje.ForeColor = Color.Red;
@@ -577,7 +577,8 @@ namespace QuaroRen.Identity
                         grid.Rows.Clear();
 
                     System.Threading.Thread.Sleep(500);
-                    
+                    CargarUltimosMarcajes(Util.Tipo == "NORMAL" ? da.IdPersonal.ToString() : da.Cedula);
+                    grid.Refresh();
                     System.Threading.Thread.Sleep(500);
 
                     return true;

@@ -101,7 +101,7 @@ namespace QuaroRen.Identity
             if (userInfo != null)
             {
                 //Verificar si tiene el rol de admin para habilitar o esconder el botón que carga el formulario de las formas de Registro
-                rltRegistro.Enabled = (userInfo.Rol == EnumRol.Admin);
+                rltRegistro.Enabled = (userInfo.Rol == EnumRol.Administrador);
                 //Mostrar el usuario logueado en la parte de arriba
                 btnUserInfo.Text = userInfo.UserName;
             }

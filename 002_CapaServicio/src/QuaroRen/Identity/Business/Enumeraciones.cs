@@ -36,3 +36,25 @@ namespace QuaroRen.Identity.Business
         SALIDA = 1,
     }
 }
+
+namespace QuaroRen.Identity.Business
+{
+    /// <summary>
+    /// The kind of a message on the clock-in screen, which picks its icon.
+    /// </summary>
+    public enum EnumTipoMensaje
+    {
+        Info = 0,
+        Error = 1
+    }
+
+    /// <summary>
+    /// Where the user dialog was opened from: the main menu's password change, or the staff
+    /// screen giving a person an application user.
+    /// </summary>
+    public enum EnumOrigen
+    {
+        Configuracion = 0,
+        Personal = 1
+    }
+}

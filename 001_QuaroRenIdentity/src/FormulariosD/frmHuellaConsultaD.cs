@@ -1,0 +1,10 @@
+using QuaroRen.Identity.Business;
+using Telerik.WinControls.UI;
+
+namespace QuaroRen.Identity.FormulariosD
+{
+    public class frmHuellaConsultaD : frmHuellaConsulta
+    {
+
+    }
+}

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+using QuaroRen.Identity.Business;
+using Telerik.WinControls.UI;
+
+namespace QuaroRen.Identity
+{
+    public class frmHuellaConsulta : RadForm
+    {
+
+    }
+}

@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+using QuaroRen.Identity.Business;
+using Telerik.WinControls.UI;
+
+namespace QuaroRen.Identity
+{
+    public class frmLogin : RadForm
+    {
+        public bool CrediencialesCorrectas;
+        public DatosSeguridad userInfo;
+    }
+}
