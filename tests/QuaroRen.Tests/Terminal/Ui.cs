@@ -1,0 +1,78 @@
+using System;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace QuaroRen.Tests.Terminal
+{
+    /// <summary>
+    /// One UI thread with its message loop, as Application.Run gives the program: every form of
+    /// the tests lives and is driven there.
+    /// </summary>
+    public static class Ui
+    {
+        private static readonly Lazy<Form> Anfitrion = new Lazy<Form>(() =>
+        {
+            Form anfitrion = null;
+            var listo = new ManualResetEvent(false);
+            var hilo = new Thread(() =>
+            {
+                anfitrion = new Form();
+                var manejador = anfitrion.Handle;
+                listo.Set();
+                Application.Run();
+            }) { IsBackground = true };
+            hilo.SetApartmentState(ApartmentState.STA);
+            hilo.Start();
+            listo.WaitOne();
+            // The loop ends with the tests, or unloading their domain would wait on it.
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => anfitrion.Invoke((MethodInvoker)Application.ExitThread);
+            return anfitrion;
+        });
+
+        public static void Run(Action accion)
+        {
+            Exception error = null;
+            Anfitrion.Value.Invoke((MethodInvoker)(() =>
+            {
+                try { accion(); }
+                catch (Exception ex) { error = ex; }
+            }));
+            if (error != null)
+                ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        /// <summary>
+        /// Pumps the message loop until the condition holds (or the seconds run out).
+        /// </summary>
+        public static bool Esperar(Func<bool> condicion, int segundos = 10)
+        {
+            var limite = DateTime.Now.AddSeconds(segundos);
+            while (!condicion() && DateTime.Now < limite)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return condicion();
+        }
+
+        public static T Campo<T>(object objeto, string nombre)
+        {
+            return (T)objeto.GetType().GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(objeto);
+        }
+
+        public static object Llamar(object objeto, string metodo, params object[] valores)
+        {
+            try
+            {
+                return objeto.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(objeto, valores);
+            }
+            catch (TargetInvocationException ex)
+            {
+                ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+                throw;
+            }
+        }
+    }
+}
