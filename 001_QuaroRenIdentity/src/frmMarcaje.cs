@@ -236,6 +236,9 @@ namespace QuaroRen.Identity
         {
             try
             {
+                // Administration and closing may detach twice; the second call has nothing left.
+                if (_mOperacionMarcaje == null)
+                    return;
                 _mOperacionMarcaje.OnPutOn -= OnPutOn;
                 _mOperacionMarcaje.OnTakeOff -= OnTakeOff;
                 _mOperacionMarcaje.UpdateScreenImage -= UpdateScreenImage;

@@ -313,3 +313,20 @@ BEGIN
   END IF;
 END //
 DELIMITER ;
+
+DELIMITER //
+-- The application user of a person: created, or replaced when the person has one.
+CREATE OR REPLACE PROCEDURE GuardarSeguridad(pIdPersonal INT, pUserName VARCHAR(50), pClave VARCHAR(500), pRol INT)
+BEGIN
+  IF EXISTS (SELECT 1 FROM Seguridad WHERE IdPersonal = pIdPersonal) THEN
+    UPDATE Seguridad SET UserName = pUserName, Clave = pClave, Rol = pRol WHERE IdPersonal = pIdPersonal;
+  ELSE
+    INSERT INTO Seguridad (IdPersonal, UserName, Clave, Rol) VALUES (pIdPersonal, pUserName, pClave, pRol);
+  END IF;
+END //
+
+CREATE OR REPLACE PROCEDURE CambiarClaveSeguridad(pIdSeguridad INT, pClave VARCHAR(500))
+BEGIN
+  UPDATE Seguridad SET Clave = pClave WHERE IdSeguridad = pIdSeguridad;
+END //
+DELIMITER ;

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -41,6 +43,33 @@ namespace QuaroRen.Tests.Terminal
             }));
             if (error != null)
                 ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        /// <summary>
+        /// Runs the action on the UI thread, closing every window it opens (message boxes and
+        /// modal forms) as soon as it shows; gives back each one as "Type: caption: text".
+        /// </summary>
+        public static List<string> Dialogos(Action accion)
+        {
+            var vistos = new List<string>();
+            Run(() =>
+            {
+                var previas = Application.OpenForms.Cast<Form>().ToList();
+                var cierre = new System.Windows.Forms.Timer { Interval = 50 };
+                cierre.Tick += (s, e) =>
+                {
+                    foreach (var ventana in Application.OpenForms.Cast<Form>().Where(f => !previas.Contains(f) && f.Visible).ToList())
+                    {
+                        var texto = ventana.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(ventana);
+                        vistos.Add(ventana.GetType().Name + ": " + ventana.Text + ": " + texto);
+                        ventana.Close();
+                    }
+                };
+                cierre.Start();
+                try { accion(); }
+                finally { cierre.Dispose(); }
+            });
+            return vistos;
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 
 namespace QuaroRen.Identity.Business
 {
@@ -22,6 +23,28 @@ namespace QuaroRen.Identity.Business
                 Clave = r.Field<string>("Clave"),
                 Rol = (EnumRol)r.Field<int>("Rol")
             });
+        }
+
+        /// <summary>
+        /// The user whose name and password these are, or null.
+        /// </summary>
+        public DatosSeguridad Validar(string userName, string clave)
+        {
+            return Listar()?.FirstOrDefault(u => u.UserName == userName && Crypto.DecryptString(u.Clave) == clave);
+        }
+
+        /// <summary>
+        /// Gives the person of datos.IdPersonal an application user with that name, role and
+        /// password (replacing the one they had).
+        /// </summary>
+        public bool Guardar(DatosSeguridad datos, string clave)
+        {
+            return Ejecutar("Guardar", "dbo.GuardarSeguridad", datos.IdPersonal, datos.UserName, Crypto.EncryptString(clave), (int)datos.Rol) > 0;
+        }
+
+        public bool CambiarClave(DatosSeguridad datos, string clave)
+        {
+            return Ejecutar("CambiarClave", "dbo.CambiarClaveSeguridad", datos.IdSeguridad, Crypto.EncryptString(clave)) > 0;
         }
     }
 }
