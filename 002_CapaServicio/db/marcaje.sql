@@ -330,3 +330,39 @@ BEGIN
   UPDATE Seguridad SET Clave = pClave WHERE IdSeguridad = pIdSeguridad;
 END //
 DELIMITER ;
+
+DELIMITER //
+CREATE OR REPLACE PROCEDURE ListarCargo()
+BEGIN
+  SELECT IdCargo, Descripcion FROM Cargo ORDER BY Descripcion;
+END //
+
+-- A person with id 0 is inserted and gets the new id back; any other is updated.
+CREATE OR REPLACE PROCEDURE GuardarPersonal(pCedula VARCHAR(20), pNombres VARCHAR(100), pApellidos VARCHAR(100),
+  pFechaIngreso DATE, pFechaNacimiento DATE, pDireccion VARCHAR(300), pTelefono VARCHAR(30), pCelular VARCHAR(30),
+  pUsaCarnet TINYINT(1), pNumeroCarnet VARCHAR(50), pFotografia LONGBLOB, pNacionalidad INT, pActivo TINYINT(1),
+  pIdCargo INT, pMarcajeInterdiario TINYINT(1), INOUT id INT)
+BEGIN
+  IF id = 0 THEN
+    INSERT INTO Personal (Cedula, Nombres, Apellidos, FechaIngreso, FechaNacimiento, Direccion, Telefono, Celular,
+      UsaCarnet, NumeroCarnet, Fotografia, Nacionalidad, Activo, IdCargo, MarcajeInterdiario)
+    VALUES (pCedula, pNombres, pApellidos, pFechaIngreso, pFechaNacimiento, pDireccion, pTelefono, pCelular,
+      pUsaCarnet, pNumeroCarnet, pFotografia, pNacionalidad, pActivo, pIdCargo, pMarcajeInterdiario);
+    SET id = LAST_INSERT_ID();
+  ELSE
+    UPDATE Personal SET Cedula = pCedula, Nombres = pNombres, Apellidos = pApellidos, FechaIngreso = pFechaIngreso,
+      FechaNacimiento = pFechaNacimiento, Direccion = pDireccion, Telefono = pTelefono, Celular = pCelular,
+      UsaCarnet = pUsaCarnet, NumeroCarnet = pNumeroCarnet, Fotografia = pFotografia, Nacionalidad = pNacionalidad,
+      Activo = pActivo, IdCargo = pIdCargo, MarcajeInterdiario = pMarcajeInterdiario
+    WHERE Personal.IdPersonal = id;
+  END IF;
+END //
+
+-- A finger's template; the person is taken from pIdPersonal, or from the Cedula when it is 0.
+CREATE OR REPLACE PROCEDURE GuardarPatron(pIdPersonal INT, pCedula VARCHAR(20), pMano INT, pDedo INT, pPatron LONGBLOB, INOUT id INT)
+BEGIN
+  IF IFNULL(pIdPersonal, 0) = 0 THEN SET pIdPersonal = (SELECT IdPersonal FROM Personal WHERE Cedula = pCedula LIMIT 1); END IF;
+  INSERT INTO Patron (IdPersonal, Mano, Dedo, Patron) VALUES (pIdPersonal, pMano, pDedo, pPatron);
+  SET id = LAST_INSERT_ID();
+END //
+DELIMITER ;

@@ -26,6 +26,7 @@ namespace Futronic.SDKHelper
     public delegate void OnTakeOffHandler(FTR_PROGRESS Progress);
     public delegate void UpdateScreenImageHandler(Bitmap hBitmap);
     public delegate void OnGetBaseTemplateCompleteHandler(bool bSuccess, int nRetCode);
+    public delegate void OnEnrollmentCompleteHandler(bool bSuccess, int nRetCode);
 
     public class FtrIdentifyRecord
     {
@@ -118,6 +119,25 @@ namespace Futronic.SDKHelper
             var captura = _captura;
             nIndex = Array.FindIndex(records, r => r != null && r.Template != null && captura != null && r.Template.SequenceEqual(captura));
             return RETCODE_OK;
+        }
+    }
+
+    /// <summary>
+    /// Enrolment works as identification: the captured bytes become the template.
+    /// </summary>
+    public class FutronicEnrollment : FutronicSdkBase
+    {
+        public event OnEnrollmentCompleteHandler OnEnrollmentComplete;
+
+        public byte[] Template { get; private set; }
+
+        public void Enrollment()
+        {
+            Capturar((exito, codigo, captura) =>
+            {
+                Template = captura;
+                OnEnrollmentComplete?.Invoke(exito, codigo);
+            });
         }
     }
 }

@@ -513,7 +513,11 @@ namespace Telerik.WinControls.UI
             _grid = grid;
         }
 
-        public GridViewDataColumn this[string name] => new GridViewDataColumn(_grid.Columns[name]);
+        /// <summary>
+        /// Mono's grid makes no column for binary or list properties (which it does not show);
+        /// such a name gets a column outside the grid.
+        /// </summary>
+        public GridViewDataColumn this[string name] => new GridViewDataColumn(_grid.Columns[name] ?? new DataGridViewTextBoxColumn { Name = name });
     }
 
     public class GridViewTemplate : ISupportInitialize

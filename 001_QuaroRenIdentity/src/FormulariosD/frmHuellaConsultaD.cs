@@ -1,10 +1,9 @@
-using QuaroRen.Identity.Business;
-using Telerik.WinControls.UI;
-
 namespace QuaroRen.Identity.FormulariosD
 {
+    /// <summary>
+    /// The form chosen for devices of another group than 1; the reader stand-in serves both.
+    /// </summary>
     public class frmHuellaConsultaD : frmHuellaConsulta
     {
-
     }
 }

@@ -46,22 +46,23 @@ namespace QuaroRen.Tests.Terminal
         }
 
         /// <summary>
-        /// Runs the action on the UI thread, closing every window it opens (message boxes and
-        /// modal forms) as soon as it shows; gives back each one as "Type: caption: text".
+        /// Runs the action on the UI thread, closing every modal window it opens (message boxes
+        /// and dialogs) as soon as it shows, with the answer given; gives back each one as
+        /// "Type: caption: text".
         /// </summary>
-        public static List<string> Dialogos(Action accion)
+        public static List<string> Dialogos(Action accion, DialogResult respuesta = DialogResult.Cancel)
         {
             var vistos = new List<string>();
             Run(() =>
             {
-                var previas = Application.OpenForms.Cast<Form>().ToList();
                 var cierre = new System.Windows.Forms.Timer { Interval = 50 };
                 cierre.Tick += (s, e) =>
                 {
-                    foreach (var ventana in Application.OpenForms.Cast<Form>().Where(f => !previas.Contains(f) && f.Visible).ToList())
+                    foreach (var ventana in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
                     {
                         var texto = ventana.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(ventana);
                         vistos.Add(ventana.GetType().Name + ": " + ventana.Text + ": " + texto);
+                        ventana.DialogResult = respuesta;
                         ventana.Close();
                     }
                 };

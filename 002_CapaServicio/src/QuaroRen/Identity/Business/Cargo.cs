@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Data;
+
 namespace QuaroRen.Identity.Business
 {
     /// <summary>
@@ -7,6 +10,15 @@ namespace QuaroRen.Identity.Business
     {
         public Cargo(string cadenaConexion) : base(cadenaConexion)
         {
+        }
+
+        public List<DatosCargo> Listar()
+        {
+            return Lista(Consultar("Listar", "dbo.ListarCargo"), r => new DatosCargo
+            {
+                IdCargo = r.Field<int>("IdCargo"),
+                Descripcion = r.Field<string>("Descripcion")
+            });
         }
 
         /// <summary>

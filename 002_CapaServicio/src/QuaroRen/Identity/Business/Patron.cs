@@ -28,6 +28,15 @@ namespace QuaroRen.Identity.Business
             })?.FirstOrDefault();
         }
 
+        /// <summary>
+        /// Stores the finger's template; datosPatron gets its new IdPatron.
+        /// </summary>
+        public void Guardar(DatosPatron datosPatron)
+        {
+            Ejecutar("Guardar", "dbo.GuardarPatron", datosPatron.IdPersonal, datosPatron.Cedula, (int)datosPatron.Mano, (int)datosPatron.Dedo, datosPatron.Patron, datosPatron.IdPatron);
+            datosPatron.IdPatron = System.Convert.ToInt32(_SqlServerBaseDatos.GetParameterValue(_SqlServerComando, "@id"));
+        }
+
         public void Eliminar(DatosPatron datosPatron)
         {
             Ejecutar("Eliminar", "dbo.EliminarPatron", datosPatron.IdPatron);

@@ -57,6 +57,17 @@ namespace QuaroRen.Identity.Business
             return (int)Consultar("CantMarcajeDiariaxTrabajador", "dbo.CantMarcajeDiariaxTrabajador", cedula, idPersonal).Rows[0].Field<long>("Cantidad");
         }
 
+        /// <summary>
+        /// Inserts a person without IdPersonal (which then gets the new one) or updates one.
+        /// </summary>
+        public void Guardar(DatosPersonal datos)
+        {
+            Ejecutar("Guardar", "dbo.GuardarPersonal", datos.Cedula, datos.Nombres, datos.Apellidos, datos.FechaIngreso, datos.FechaNacimiento,
+                datos.Direccion, datos.Telefono, datos.Celular, datos.UsaCarnet, datos.NumeroCarnet, datos.Fotografia, (int)datos.Nacionalidad,
+                datos.Activo, datos.Cargo?.IdCargo, datos.MarcajeInterdiario, datos.IdPersonal);
+            datos.IdPersonal = System.Convert.ToInt32(_SqlServerBaseDatos.GetParameterValue(_SqlServerComando, "@id"));
+        }
+
         private static DatosPersonal Convertir(DataRow r)
         {
             return new DatosPersonal
