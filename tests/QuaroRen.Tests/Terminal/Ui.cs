@@ -47,10 +47,11 @@ namespace QuaroRen.Tests.Terminal
 
         /// <summary>
         /// Runs the action on the UI thread, closing every modal window it opens (message boxes
-        /// and dialogs) as soon as it shows, with the answer given; gives back each one as
+        /// and dialogs) as soon as it shows, with the answer given (a dialog other than a message
+        /// box goes to atender when there is one); gives back each one as
         /// "Type: caption: text".
         /// </summary>
-        public static List<string> Dialogos(Action accion, DialogResult respuesta = DialogResult.Cancel)
+        public static List<string> Dialogos(Action accion, DialogResult respuesta = DialogResult.Cancel, Action<Form> atender = null)
         {
             var vistos = new List<string>();
             Run(() =>
@@ -62,6 +63,11 @@ namespace QuaroRen.Tests.Terminal
                     {
                         var texto = ventana.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(ventana);
                         vistos.Add(ventana.GetType().Name + ": " + ventana.Text + ": " + texto);
+                        if (atender != null && !(ventana.GetType().Name == "MessageBoxForm"))
+                        {
+                            atender(ventana);
+                            continue;
+                        }
                         ventana.DialogResult = respuesta;
                         ventana.Close();
                     }

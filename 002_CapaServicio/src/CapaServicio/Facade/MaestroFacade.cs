@@ -1,5 +1,6 @@
 using CapaServicio.Dao;
 using QuaroRen.Identity.Business.Dto;
+using Ve.Quaroren.Util.DTO;
 
 namespace CapaServicio.Facade
 {
@@ -8,6 +9,22 @@ namespace CapaServicio.Facade
     /// </summary>
     public class MaestroFacade
     {
+        /// <summary>
+        /// A report definition with Id 0 is inserted and gets its new Id; any other is updated.
+        /// </summary>
+        public void GuardarReporte(ref ReporteDto reporteDto)
+        {
+            if (reporteDto.Id == 0)
+                new DaoMaestros().Guardar(ref reporteDto);
+            else
+                new DaoMaestros().Actualizar(reporteDto);
+        }
+
+        public void EliminarReporte(ReporteDto reporteDto)
+        {
+            new DaoMaestros().Eliminar(reporteDto);
+        }
+
         /// <summary>
         /// A device with Id 0 is inserted and gets its new Id; any other is updated.
         /// </summary>

@@ -1,0 +1,173 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CapaServicio.Dao;
+using CapaServicio.Facade;
+using QuaroRen.Identity;
+using QuaroRen.Identity.Business.Dto;
+using QuaroRen.Identity.CapaPresentacion.Formularios;
+using QuaroRen.Identity.Wizard;
+using QuaroRen.Tests.Datos;
+using Telerik.WinControls.UI;
+using Ve.Quaroren.Util.DTO;
+using Xunit;
+
+namespace QuaroRen.Tests.Terminal
+{
+    public class ConfiguracionTests : IDisposable
+    {
+        private readonly string _configuracion = File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+
+        public ConfiguracionTests()
+        {
+            BaseDatos.Preparar("ConfiguracionMarcaje", "DispositivoMarcaje", "Marcaje", "ControlAcceso", "Patron", "Seguridad", "Personal");
+            Util.Tipo = "NORMAL";
+        }
+
+        /// <summary>
+        /// The tests' configuration file is written by the forms; it is put back as it was.
+        /// </summary>
+        public void Dispose()
+        {
+            File.WriteAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile, _configuracion);
+            ConfigurationManager.RefreshSection("appSettings");
+            ConfigurationManager.RefreshSection("connectionStrings");
+        }
+
+        /// <summary>
+        /// The configuration file read afresh, as the next start reads it.
+        /// </summary>
+        private static Configuration Releida() => ConfigurationManager.OpenMappedExeConfiguration(
+            new ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile }, ConfigurationUserLevel.None);
+
+        private static int Dispositivo(string modelo)
+        {
+            var dispositivo = new DispositivoDto { Modelo = modelo, Marca = "FUTRONIC", Tipo = "HUELLA DACTILAR DEDO", IdGrupo = 1 };
+            new MaestroFacade().GuardarDispositivo(ref dispositivo);
+            return dispositivo.Id;
+        }
+
+        private static void Pulsar(Form formulario, string boton) => Ui.Llamar(formulario, boton + "_Click", formulario, EventArgs.Empty);
+
+        [Fact]
+        public void DispositivoConfiguradoMarcadoYCambioGuardadoConLaEdicion()
+        {
+            var primero = Dispositivo("FS80H");
+            var segundo = Dispositivo("FS88H");
+            var dispositivo = new DispositivoDto { Id = primero, Modelo = "FS80H" };
+            new MaestroFacade().GuardarDispositivoConf(ref dispositivo, 0);
+
+            var mensajes = Ui.Dialogos(() =>
+            {
+                var configuracion = new frmConfiguracion();
+                configuracion.Show();
+                var filas = Ui.Campo<RadGridView>(configuracion, "grid").Rows.Cast<DataGridViewRow>().ToList();
+                Assert.Equal(new[] { true, false }, filas.Select(f => (bool)f.Cells["Activo"].Value));
+                Assert.Equal("NORMAL", Ui.Campo<RadDropDownList>(configuracion, "cmbTipo").Text);
+
+                filas[1].Cells["Activo"].Value = true;
+                Pulsar(configuracion, "btnGuardar");
+                filas[0].Cells["Activo"].Value = false;
+                Ui.Campo<RadDropDownList>(configuracion, "cmbTipo").Text = "OTRO";
+                Pulsar(configuracion, "btnGuardar");
+                configuracion.Dispose();
+            });
+            Assert.Contains("Hay mas de un dispositivo activo al mismo tiempo, verifique.", mensajes[0]);
+            Assert.Contains("reinicirá", mensajes[1]);
+            Assert.Equal("OTRO", Releida().AppSettings.Settings["Tipo"].Value);
+            var configurado = new ConsultaFacade().ListarDispositivoConf().Single();
+            Assert.Equal(new object[] { segundo, "FS88H" }, new object[] { configurado.Id, configurado.Modelo });
+        }
+
+        [Fact]
+        public void DispositivoConFotoBuscadoYEliminado()
+        {
+            var foto = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".jpg");
+            new System.Drawing.Bitmap(4, 4).Save(foto, System.Drawing.Imaging.ImageFormat.Jpeg);
+            var mensajes = Ui.Dialogos(() =>
+            {
+                var dispositivos = new frmDispositivos();
+                dispositivos.Show();
+                Pulsar(dispositivos, "btnNuevo");
+                Ui.Campo<RadTextBox>(dispositivos, "txtModelo").Text = "U.ARE.U 4500";
+                Ui.Campo<RadDropDownList>(dispositivos, "cmbMarca").Text = "DIGITALPERSONA";
+                Ui.Campo<RadDropDownList>(dispositivos, "cmbTipo").Text = "HUELLA DACTILAR DEDO";
+                Ui.Campo<RadDropDownList>(dispositivos, "cmbGrupo").SelectedValue = 2;
+                typeof(frmDispositivos).GetField("rutaAdjunto", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(dispositivos, foto);
+                Pulsar(dispositivos, "btnGuardar");
+                Pulsar(dispositivos, "btnCancelar");
+
+                Pulsar(dispositivos, "btnBuscar");
+                Assert.Equal("U.ARE.U 4500", Ui.Campo<RadTextBox>(dispositivos, "txtModelo").Text);
+                Assert.NotNull(Ui.Campo<PictureBox>(dispositivos, "foto").Image);
+                Pulsar(dispositivos, "btnEliminar");
+                dispositivos.Dispose();
+            }, DialogResult.Yes, catalogo => Ui.Llamar(catalogo, "Seleccionar"));
+            Assert.Contains("Se ha guardado satisfactoriamente.", mensajes[0]);
+            Assert.StartsWith("frmCatalogo", mensajes[1]);
+            Assert.Contains("Se ha eliminado satisfactoriamente.", mensajes.Last());
+            Assert.Empty(new ConsultaFacade().ListarDispositivo());
+        }
+
+        [Fact]
+        public void ReporteElegidoCargaSuDefinicionYElTrabajador()
+        {
+            var reporte = new ReporteDto { NombreMostrar = "Marcajes del mes", Xml = "<Report/>", StringSql = "SELECT * FROM Marcaje WHERE IdPersonal = @Id", Estatus = 1, IdModulo = 1, ImpImpresora = true };
+            new DaoMaestros().Guardar(ref reporte);
+            BaseDatos.Persona("V-900");
+            Ui.Dialogos(() =>
+            {
+                using (var reportes = new frmReportes())
+                {
+                    reportes.Show();
+                    Ui.Campo<RadDropDownList>(reportes, "cmbMarca").SelectedValue = reporte.Id;
+                    Assert.Equal(new object[] { "<Report/>", reporte.StringSql, true }, new object[] { Ui.Campo<string>(reportes, "_xml"), Ui.Campo<string>(reportes, "_sql"), Ui.Campo<bool>(reportes, "_imprimirDirecto") });
+                    Pulsar(reportes, "btnBuscarTrabajador");
+                    Assert.Equal("V-900", Ui.Campo<RadTextBoxControl>(reportes, "txtDoc").Text);
+                    Assert.Equal("ANA PEREZ", Ui.Campo<RadTextBoxControl>(reportes, "txtNombre").Text);
+                }
+            }, atender: catalogo => Ui.Llamar(catalogo, "Seleccionar"));
+        }
+
+        [Fact]
+        public void DefinicionDeReporteAgregadaCambiadaYEliminada()
+        {
+            Ui.Dialogos(() =>
+            {
+                using (var reporteador = new frmReporteador())
+                {
+                    reporteador.Show();
+                    Pulsar(reporteador, "btnNuevo");
+                    var grid = Ui.Campo<RadGridView>(reporteador, "grid");
+                    grid.Rows.Cast<DataGridViewRow>().Last().Cells["NombreMostrar"].Value = "Ausencias";
+                    Pulsar(reporteador, "btnGuardar");
+                    var fila = grid.Rows.Cast<DataGridViewRow>().Single(f => (string)f.Cells["NombreMostrar"].Value == "Ausencias");
+                    fila.Cells["Descripcion"].Value = "Por semana";
+                    Pulsar(reporteador, "btnGuardar");
+                    Assert.Equal("Por semana", new ConsultaFacade().ListarReporte().Single(r => r.NombreMostrar == "Ausencias").Descripcion);
+
+                    grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(f => (string)f.Cells["NombreMostrar"].Value == "Ausencias").Cells["NombreMostrar"];
+                    Pulsar(reporteador, "btnEliminar");
+                }
+            }, DialogResult.Yes);
+            Assert.DoesNotContain(new ConsultaFacade().ListarReporte(), r => r.NombreMostrar == "Ausencias");
+        }
+
+        [Fact]
+        public void AsistenteEscribeLaConexion()
+        {
+            Ui.Dialogos(() =>
+            {
+                var asistente = new frmInstalacion();
+                Ui.Campo<RadTextBox>(asistente, "txtServidor").Text = "servidor";
+                Ui.Campo<RadTextBox>(asistente, "txtBaseDatos").Text = "MARCAJE";
+                Ui.Campo<RadTextBox>(asistente, "txtUsuario").Text = "sa";
+                Ui.Campo<RadTextBox>(asistente, "txtClave").Text = "clave";
+                Pulsar(asistente, "btnGuardar");
+            });
+            Assert.Equal("Data Source=servidor;Initial Catalog=MARCAJE;User ID=sa;Password=clave", Releida().ConnectionStrings.ConnectionStrings["BD_MARCAJE"].ConnectionString);
+        }
+    }
+}
