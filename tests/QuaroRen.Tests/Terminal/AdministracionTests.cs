@@ -82,9 +82,7 @@ namespace QuaroRen.Tests.Terminal
                 var marcaje = new frmMarcaje();
                 marcaje.Show();
                 Pulsar(marcaje, "btnAdministracion");
-                Ui.Llamar(marcaje, "RemoverEventos");
-                marcaje.Hide();
-                marcaje.Dispose();
+                Ui.Retirar(marcaje);
             });
             Assert.StartsWith("frmLogin", abiertos.Single());
         }

@@ -32,12 +32,7 @@ namespace QuaroRen.Tests.Terminal
 
         public void Dispose()
         {
-            Ui.Run(() =>
-            {
-                Ui.Llamar(_pantalla, "RemoverEventos");
-                _pantalla.Hide();
-                _pantalla.Dispose();
-            });
+            Ui.Run(() => Ui.Retirar(_pantalla));
         }
 
         private void Carnet(string numero)
@@ -80,8 +75,10 @@ namespace QuaroRen.Tests.Terminal
             Ui.Run(() => Assert.True(Ui.Esperar(() => Marcajes(_id) == "0")));
             Assert.Equal(1, Convert.ToInt32(BaseDatos.Ejecutar("SELECT IdPatron IS NOT NULL AND UsoCarnet = 0 FROM Marcaje WHERE IdPersonal = @p0", _id)));
 
+            // Once an identification is answered the screen starts a new capture.
+            var captura = Ui.Campo<object>(_pantalla, "_mOperacionMarcaje");
             File.WriteAllBytes(Path.Combine(Lector, "otra.bin"), new byte[] { 9, 9 });
-            Ui.Run(() => Assert.True(Ui.Esperar(() => Directory.GetFiles(Lector).Length == 0)));
+            Ui.Run(() => Assert.True(Ui.Esperar(() => Ui.Campo<object>(_pantalla, "_mOperacionMarcaje") != captura)));
             Assert.Equal("0", Marcajes(_id));
         }
 

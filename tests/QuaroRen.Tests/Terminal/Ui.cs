@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 
 namespace QuaroRen.Tests.Terminal
 {
@@ -56,7 +57,7 @@ namespace QuaroRen.Tests.Terminal
             var vistos = new List<string>();
             Run(() =>
             {
-                var cierre = new System.Windows.Forms.Timer { Interval = 50 };
+                var cierre = new Timer { Interval = 50 };
                 cierre.Tick += (s, e) =>
                 {
                     foreach (var ventana in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
@@ -91,6 +92,19 @@ namespace QuaroRen.Tests.Terminal
                 Thread.Sleep(20);
             }
             return condicion();
+        }
+
+        /// <summary>
+        /// Takes a clock-in screen away without closing it (closing ends the program): the reader
+        /// is detached and the shared clock no longer ticks for it.
+        /// </summary>
+        public static void Retirar(QuaroRen.Identity.frmMarcaje pantalla)
+        {
+            Llamar(pantalla, "RemoverEventos");
+            var reloj = (Timer)typeof(QuaroRen.Identity.frmMarcaje).GetField("Reloj", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            reloj.Tick -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), pantalla, "TimerEventProcessor");
+            pantalla.Hide();
+            pantalla.Dispose();
         }
 
         public static T Campo<T>(object objeto, string nombre)
