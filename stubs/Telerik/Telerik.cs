@@ -132,6 +132,20 @@ namespace Telerik.WinControls.UI
 {
     public class RadForm : Form, ISupportInitialize
     {
+        /// <summary>
+        /// A modal form that disposes itself from its own handler is closed instead: under Mono
+        /// a modal form disposed inside its loop leaves that loop waiting for ever.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && Modal && Visible)
+            {
+                Close();
+                return;
+            }
+            base.Dispose(disposing);
+        }
+
         public string ThemeName { get; set; }
         public RootRadElement RootElement { get; } = new RootRadElement();
         public void BeginInit() { }
@@ -413,19 +427,21 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>
-    /// A button that opens its Items as a menu.
+    /// A button that opens its Items as a menu. The menu is made when the button is clicked (a
+    /// drop-down made earlier takes the active form as its owner under Mono, which a form that
+    /// disposes itself before opening the next one breaks).
     /// </summary>
     public class RadDropDownButton : Button, ISupportInitialize
     {
-        private readonly ContextMenuStrip _menu = new ContextMenuStrip();
-
-        public ToolStripItemCollection Items => _menu.Items;
+        public System.Collections.Generic.List<RadItem> Items { get; } = new System.Collections.Generic.List<RadItem>();
         public string ThemeName { get; set; }
 
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);
-            _menu.Show(this, new Point(0, Height));
+            var menu = new ContextMenuStrip();
+            menu.Items.AddRange(Items.ToArray());
+            menu.Show(this, new Point(0, Height));
         }
 
         public void BeginInit() { }

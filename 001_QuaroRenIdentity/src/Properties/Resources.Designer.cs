@@ -91,11 +91,5 @@ namespace QuaroRen.Identity.Properties {
                 return Placeholder(16);
             }
         }
-
-        internal static System.Drawing.Bitmap key_32 {
-            get {
-                return Placeholder(32);
-            }
-        }
     }
 }
