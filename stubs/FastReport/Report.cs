@@ -14,7 +14,7 @@ namespace FastReport
         private readonly List<DataTable> _tablas = new List<DataTable>();
         private readonly Dictionary<string, object> _parametros = new Dictionary<string, object>();
 
-        public string ReportResourceString { get; private set; }
+        private string _definicion;
 
         public void RegisterData(DataSet data, string name)
         {
@@ -23,7 +23,7 @@ namespace FastReport
 
         public void LoadFromString(string definicion)
         {
-            ReportResourceString = definicion;
+            _definicion = definicion;
         }
 
         public void SetParameterValue(string nombre, object valor)

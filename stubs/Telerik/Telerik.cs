@@ -230,7 +230,6 @@ namespace Telerik.WinControls.UI
 
     public class RadTextBoxControl : TextBox, ISupportInitialize
     {
-        public string ThemeName { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -244,7 +243,6 @@ namespace Telerik.WinControls.UI
     public class RadCheckBox : CheckBox, ISupportInitialize
     {
         public event StateChangedEventHandler ToggleStateChanged;
-        public string ThemeName { get; set; }
 
         protected override void OnCheckedChanged(EventArgs e)
         {
@@ -258,7 +256,6 @@ namespace Telerik.WinControls.UI
 
     public class RadDateTimePicker : DateTimePicker, ISupportInitialize
     {
-        public string ThemeName { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
     }
@@ -272,7 +269,6 @@ namespace Telerik.WinControls.UI
     public class RadListDataItem
     {
         public string Text { get; set; }
-        public object Value { get; set; }
         public override string ToString() => Text;
     }
 
