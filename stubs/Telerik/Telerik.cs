@@ -54,11 +54,53 @@ namespace Telerik.WinControls
 
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, RadMessageIcon icon = RadMessageIcon.None)
         {
-            return MessageBox.Show(text, caption, buttons, Iconos[(int)icon]);
+            return BucleModal.Ejecutar(null, () => MessageBox.Show(text, caption, buttons, Iconos[(int)icon]));
         }
 
         public static void SetThemeName(string themeName)
         {
+        }
+    }
+
+    /// <summary>
+    /// A modal loop (a dialog or a message box) under Mono, with what Mono leaves wrong after it
+    /// put right as .NET has it. A dialog that hides itself ends its loop, but the forms it
+    /// disabled stay disabled: they are enabled again. Mono clears its own record of the loop a
+    /// modal form runs (the field context) on the form it enables last; an enclosing modal form
+    /// left without it takes the focus back from every window it did not open (the installation
+    /// assistant took no typing): it is put back. Application.Exit (and so Restart) ends only the
+    /// innermost loop and leaves the process waiting in the others: once it has closed the forms,
+    /// the end of a loop ends the process.
+    /// </summary>
+    internal static class BucleModal
+    {
+        private static readonly System.Reflection.FieldInfo Bucle = typeof(Form).GetField("context", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
+        /// <summary>
+        /// Set when Application.Exit closes a form.
+        /// </summary>
+        internal static bool Saliendo;
+
+        internal static DialogResult Ejecutar(Form modal, Func<DialogResult> mostrar)
+        {
+            var habilitados = new System.Collections.Generic.List<Form>();
+            var bucles = new System.Collections.Generic.List<object>();
+            foreach (Form formulario in Application.OpenForms)
+                if (formulario != modal && formulario.Enabled)
+                {
+                    habilitados.Add(formulario);
+                    bucles.Add(Bucle?.GetValue(formulario));
+                }
+            DialogResult resultado = mostrar();
+            if (Saliendo)
+                Environment.Exit(0);
+            for (int i = 0; i < habilitados.Count; i++)
+                if (!habilitados[i].IsDisposed)
+                {
+                    habilitados[i].Enabled = true;
+                    Bucle?.SetValue(habilitados[i], bucles[i]);
+                }
+            return resultado;
         }
     }
 
@@ -144,6 +186,25 @@ namespace Telerik.WinControls.UI
                 return;
             }
             base.Dispose(disposing);
+        }
+
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            BucleModal.Saliendo |= e.CloseReason == CloseReason.ApplicationExitCall;
+            base.OnFormClosing(e);
+        }
+
+        public new DialogResult ShowDialog()
+        {
+            return ShowDialog(null);
+        }
+
+        /// <summary>
+        /// As in .NET, a modal form that hides itself ends its dialog and its caller goes on.
+        /// </summary>
+        public new DialogResult ShowDialog(IWin32Window owner)
+        {
+            return BucleModal.Ejecutar(this, () => base.ShowDialog(owner));
         }
 
         public string ThemeName { get; set; }
