@@ -51,6 +51,17 @@ namespace QuaroRen.Tests.Terminal
 
         private static void Pulsar(Form formulario, string boton) => Ui.Llamar(formulario, boton + "_Click", formulario, EventArgs.Empty);
 
+        /// <summary>
+        /// A click of the mouse in the middle of a grid cell, as the grid receives it.
+        /// </summary>
+        private static void Clic(DataGridView grid, string columna, int fila)
+        {
+            var celda = grid.GetCellDisplayRectangle(grid.Columns[columna].Index, fila, false);
+            var evento = new MouseEventArgs(MouseButtons.Left, 1, celda.X + celda.Width / 2, celda.Y + celda.Height / 2, 0);
+            foreach (var paso in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                Ui.Llamar(grid, paso, evento);
+        }
+
         [Fact]
         public void DispositivoConfiguradoMarcadoYCambioGuardadoConLaEdicion()
         {
@@ -63,13 +74,14 @@ namespace QuaroRen.Tests.Terminal
             {
                 var configuracion = new frmConfiguracion();
                 configuracion.Show();
-                var filas = Ui.Campo<RadGridView>(configuracion, "grid").Rows.Cast<DataGridViewRow>().ToList();
+                var grid = Ui.Campo<RadGridView>(configuracion, "grid");
+                var filas = grid.Rows.Cast<DataGridViewRow>().ToList();
                 Assert.Equal(new[] { true, false }, filas.Select(f => (bool)f.Cells["Activo"].Value));
                 Assert.Equal("NORMAL", Ui.Campo<RadDropDownList>(configuracion, "cmbTipo").Text);
 
-                filas[1].Cells["Activo"].Value = true;
+                Clic(grid, "Activo", 1);
                 Pulsar(configuracion, "btnGuardar");
-                filas[0].Cells["Activo"].Value = false;
+                Clic(grid, "Activo", 0);
                 Ui.Campo<RadDropDownList>(configuracion, "cmbTipo").Text = "OTRO";
                 Pulsar(configuracion, "btnGuardar");
                 configuracion.Dispose();
@@ -79,6 +91,39 @@ namespace QuaroRen.Tests.Terminal
             Assert.Equal("OTRO", Releida().AppSettings.Settings["Tipo"].Value);
             var configurado = new ConsultaFacade().ListarDispositivoConf().Single();
             Assert.Equal(new object[] { segundo, "FS88H" }, new object[] { configurado.Id, configurado.Modelo });
+        }
+
+        /// <summary>
+        /// From the main menu, Dispositivos and then the configuration are left with Salir (which
+        /// hides them): each caller comes back in use.
+        /// </summary>
+        [Fact]
+        public void SalirDeDispositivosYDeLaConfiguracionDevuelveElMenu()
+        {
+            var enUso = new System.Collections.Generic.List<bool>();
+            var configuraciones = 0;
+            Ui.Dialogos(() =>
+            {
+                using (var menu = new frmPrincipal())
+                {
+                    menu.Show();
+                    Pulsar(menu, "rltRegistro");
+                    enUso.Add(menu.Enabled);
+                }
+            }, atender: ventana => ventana.BeginInvoke((MethodInvoker)(() =>
+            {
+                if (!ventana.Visible)
+                    return;
+                if (ventana is frmConfiguracion && configuraciones++ == 0)
+                {
+                    Ui.Campo<RadMenuItem>(ventana, "radMenuItem1").PerformClick();
+                    return;
+                }
+                if (ventana is frmConfiguracion)
+                    enUso.Add(ventana.Enabled);
+                Ui.Campo<RadMenuItem>(ventana, "btnSalir").PerformClick();
+            })));
+            Assert.Equal(new[] { true, true }, enUso);
         }
 
         [Fact]
@@ -153,6 +198,53 @@ namespace QuaroRen.Tests.Terminal
                 }
             }, DialogResult.Yes);
             Assert.DoesNotContain(new ConsultaFacade().ListarReporte(), r => r.NombreMostrar == "Ausencias");
+        }
+
+        /// <summary>
+        /// Under a window manager (openbox, as on a desktop), the installation assistant opened
+        /// from the main menu after another dialog of the menu has closed keeps the focus it is
+        /// given, so what is typed goes to it.
+        /// </summary>
+        [Fact]
+        public void AsistenteAbiertoTrasOtroDialogoConservaElFoco()
+        {
+            Form asistente = null, activa = null;
+            var visitas = 0;
+            using (var gestor = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("openbox") { UseShellExecute = false }))
+            {
+                try
+                {
+                    System.Threading.Thread.Sleep(1000);
+                    Ui.Dialogos(() =>
+                    {
+                        using (var menu = new frmPrincipal())
+                            menu.ShowDialog();
+                    }, atender: ventana => ventana.BeginInvoke((MethodInvoker)(() =>
+                    {
+                        if (!ventana.Visible)
+                            return;
+                        if (ventana is frmAcerca)
+                            ventana.Close();
+                        else if (visitas++ == 0)
+                            Pulsar(ventana, "rltAcerca");
+                        else if (visitas == 2)
+                        {
+                            Pulsar(ventana, "radLiveTileElement1");
+                            asistente = Application.OpenForms.OfType<frmInstalacion>().Single();
+                            asistente.Activate();
+                            Ui.Esperar(() => false, 2);
+                            activa = Form.ActiveForm;
+                            asistente.Close();
+                            ventana.Close();
+                        }
+                    })));
+                }
+                finally
+                {
+                    gestor.Kill();
+                }
+            }
+            Assert.Same(asistente, activa);
         }
 
         [Fact]
