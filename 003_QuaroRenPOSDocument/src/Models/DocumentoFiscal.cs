@@ -274,8 +274,8 @@ namespace QuaroRen.POSDocument.Models
             // string makes Parse throw, and the caller's catch handles it.
             DateTime fecha = DateTime.Parse(Regex.Match(FechaEmision, @"([0-2][0-9]|3[0-1])(\/|-)(0[1-9]|1[0-2])\2(\d{4})(\s)([1-9]|[0-1][0-9]|[12][0-3])(:)([1-9]|[0-5][0-9])(:)([1-9]|[0-5][0-9])").Value);
             var fechaString = "FECHA: " + fecha.ToString("dd-MM-yyyy");
-            // "hh" is the 12-hour clock, so 15:30 prints as 03:30.
-            var horaString = " HORA: " + fecha.ToString("hh:mm");
+            // "HH" is the 24-hour clock, so 15:30 prints as 15:30.
+            var horaString = " HORA: " + fecha.ToString("HH:mm");
 
             // Pads between the date and the time so they fill the full line width. For example, at
             // 48 columns: 48 - 17 - 12 = 19 spaces. A negative count makes Repeat throw.

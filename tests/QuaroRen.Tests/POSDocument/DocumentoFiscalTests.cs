@@ -22,7 +22,7 @@ namespace QuaroRen.Tests.POSDocument
 
             var recibo = impresion.Recibo();
             Assert.Contains("FACTURA:                                00000123", recibo);
-            Assert.Contains("FECHA: 15-03-2024                    HORA: 03:30", recibo);
+            Assert.Contains("FECHA: 15-03-2024                    HORA: 15:30", recibo);
             Assert.Contains("2 X Bs 40,00", recibo);
             Assert.Contains("HARINA PAN 1KG (G)                      Bs 80,00", recibo);
             Assert.Contains("ARROZ 1KG (E)                           Bs 20,00", recibo);
