@@ -87,6 +87,21 @@ namespace QuaroRen.Tests.Terminal
         }
 
         [Fact]
+        public void GuardarElPersonalNoPoneFechasAQuienNoLasTiene()
+        {
+            var id = BaseDatos.Persona("V-800");
+            Ui.Dialogos(() =>
+            {
+                using (var personal = new frmPersonal())
+                {
+                    personal.Show();
+                    Ui.Llamar(personal, "btnGuardar_Click", personal, EventArgs.Empty);
+                }
+            });
+            Assert.Equal(1, Convert.ToInt32(BaseDatos.Ejecutar("SELECT FechaIngreso IS NULL AND FechaNacimiento IS NULL FROM Personal WHERE IdPersonal = @p0", id)));
+        }
+
+        [Fact]
         public void HuellaEnroladaContadaYEliminada()
         {
             var persona = new Personal(BaseDatos.Cadena).Listar(BaseDatos.Persona("V-600").ToString());

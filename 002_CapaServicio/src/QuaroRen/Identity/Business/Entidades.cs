@@ -12,8 +12,8 @@ namespace QuaroRen.Identity.Business
         public string Cedula { get; set; }
         public string Nombres { get; set; }
         public string Apellidos { get; set; }
-        public DateTime FechaIngreso { get; set; }
-        public DateTime FechaNacimiento { get; set; }
+        public DateTime? FechaIngreso { get; set; }
+        public DateTime? FechaNacimiento { get; set; }
         public string Direccion { get; set; }
         public string Telefono { get; set; }
         public string Celular { get; set; }
