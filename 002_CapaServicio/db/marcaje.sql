@@ -66,6 +66,11 @@ END //
 -- <Dependencia/><ValueMember/><DisplayMember/><CommandSql/><Opcional>0</Opcional>
 -- <Multiselect>0</Multiselect><Valor/><TipoDependencia/><DeSistema>0</DeSistema></Parametro>...</Parametros>
 -- Flags are 1/0 (or true/false).
+-- A text of the XML, decoded as SQL Server's XML reading does (ExtractValue leaves the entities).
+CREATE OR REPLACE FUNCTION TextoXml(pXml LONGTEXT, pRuta VARCHAR(100)) RETURNS LONGTEXT
+RETURN REPLACE(REPLACE(REPLACE(REPLACE(REPLACE(ExtractValue(pXml, pRuta),
+  '&lt;', '<'), '&gt;', '>'), '&quot;', '"'), '&apos;', ''''), '&amp;', '&') //
+
 CREATE OR REPLACE PROCEDURE InsertReporteParametroDetalle(pXml LONGTEXT, pIdReporte INT)
 BEGIN
   DECLARE i INT DEFAULT 1;
@@ -76,14 +81,14 @@ BEGIN
     SET p = CONCAT('/Parametros/Parametro[', i, ']/');
     INSERT INTO ReporteParametroDetalle (IdReporte, Secuencia, Etiqueta, Descripcion, IdTipoC, Dependencia,
       ValueMember, DisplayMember, CommandSql, Opcional, Multiselect, Valor, TipoDependencia, DeSistema)
-    VALUES (pIdReporte, ExtractValue(pXml, CONCAT(p, 'Secuencia')), ExtractValue(pXml, CONCAT(p, 'Etiqueta')),
-      ExtractValue(pXml, CONCAT(p, 'Descripcion')), ExtractValue(pXml, CONCAT(p, 'IdTipoC')),
-      ExtractValue(pXml, CONCAT(p, 'Dependencia')), ExtractValue(pXml, CONCAT(p, 'ValueMember')),
-      ExtractValue(pXml, CONCAT(p, 'DisplayMember')), ExtractValue(pXml, CONCAT(p, 'CommandSql')),
-      ExtractValue(pXml, CONCAT(p, 'Opcional')) IN ('1', 'true', 'True'),
-      ExtractValue(pXml, CONCAT(p, 'Multiselect')) IN ('1', 'true', 'True'),
-      ExtractValue(pXml, CONCAT(p, 'Valor')), ExtractValue(pXml, CONCAT(p, 'TipoDependencia')),
-      ExtractValue(pXml, CONCAT(p, 'DeSistema')) IN ('1', 'true', 'True'));
+    VALUES (pIdReporte, TextoXml(pXml, CONCAT(p, 'Secuencia')), TextoXml(pXml, CONCAT(p, 'Etiqueta')),
+      TextoXml(pXml, CONCAT(p, 'Descripcion')), TextoXml(pXml, CONCAT(p, 'IdTipoC')),
+      TextoXml(pXml, CONCAT(p, 'Dependencia')), TextoXml(pXml, CONCAT(p, 'ValueMember')),
+      TextoXml(pXml, CONCAT(p, 'DisplayMember')), TextoXml(pXml, CONCAT(p, 'CommandSql')),
+      TextoXml(pXml, CONCAT(p, 'Opcional')) IN ('1', 'true', 'True'),
+      TextoXml(pXml, CONCAT(p, 'Multiselect')) IN ('1', 'true', 'True'),
+      TextoXml(pXml, CONCAT(p, 'Valor')), TextoXml(pXml, CONCAT(p, 'TipoDependencia')),
+      TextoXml(pXml, CONCAT(p, 'DeSistema')) IN ('1', 'true', 'True'));
     SET i = i + 1;
   END WHILE;
 END //

@@ -70,6 +70,17 @@ namespace QuaroRen.Tests.Datos
         }
 
         [Fact]
+        public void ParametroConSignosDeXmlLeidoComoSeEscribio()
+        {
+            var reporte = Reporte("Signos " + Guid.NewGuid());
+            new DaoMaestros().Guardar(ref reporte);
+            new DaoMaestros().InsertarReporteParametro(new ReporteParametroDto { IdReporte = reporte.Id },
+                "<Parametros><Parametro><Secuencia>1</Secuencia><IdTipoC>1</IdTipoC><CommandSql>SELECT Id FROM X WHERE Id &lt; 3 AND Nombre &lt;&gt; &quot;A&amp;B&apos;&quot;</CommandSql></Parametro></Parametros>");
+
+            Assert.Equal("SELECT Id FROM X WHERE Id < 3 AND Nombre <> \"A&B'\"", new DaoConsultas().BuscarListaReporteDetalle(reporte.Id, 0).Single().CommandSql);
+        }
+
+        [Fact]
         public void FuncionesYSusParametros()
         {
             BaseDatos.Ejecutar("CREATE OR REPLACE FUNCTION HorasTrabajadas(pDesde DATETIME, pHasta DATETIME) RETURNS INT RETURN TIMESTAMPDIFF(HOUR, pDesde, pHasta)");
