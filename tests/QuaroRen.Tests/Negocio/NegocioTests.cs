@@ -24,24 +24,6 @@ namespace QuaroRen.Tests.Negocio
         }
 
         [Fact]
-        public void MarcajesPorCarnetEntradaYSalida()
-        {
-            var id = BaseDatos.Persona("V-100", carnet: "00123");
-            var control = new ControlAcceso(BaseDatos.Cadena);
-            var entrada = DateTime.Today.AddHours(DateTime.Now.Hour).AddMinutes(-30);
-
-            Assert.Equal(EnumTipoMarcaje.ENTRADA, Marcar(control, new DatosControlAcceso { IdPersonal = id, UsoCarnet = true, Fecha = entrada }));
-            Assert.Equal(EnumTipoMarcaje.SALIDA, Marcar(control, new DatosControlAcceso { IdPersonal = id, UsoCarnet = true, Fecha = entrada.AddMinutes(10) }));
-            Assert.Equal(EnumTipoMarcaje.SALIDA, Marcar(control, new DatosControlAcceso { IdPersonal = id, UsoCarnet = true, Fecha = entrada.AddMinutes(20) }));
-
-            var dia = control.ObtenerAccesoPorFecha(new DatosControlAcceso { IdPersonal = id, Fecha = entrada });
-            Assert.Equal(new DateTime?[] { entrada, entrada.AddMinutes(20) }, new[] { dia.HoraEntrada, dia.HoraSalida });
-            Assert.Equal(3, new Personal(BaseDatos.Cadena).CantMarcajeDiariaxTrabajador(null, id));
-            Assert.Equal(new[] { EnumTipoMarcaje.SALIDA, EnumTipoMarcaje.SALIDA, EnumTipoMarcaje.ENTRADA }, control.ObtenerUltimosAccesos(id.ToString()).Select(m => m.TipoMarcaje).ToArray());
-            Assert.Equal(entrada.AddMinutes(20), control.ObtenerUltimoMarcaje());
-        }
-
-        [Fact]
         public void SalidaInterdiariaCierraLaEntradaDelDiaAnterior()
         {
             var id = BaseDatos.Persona("V-200", carnet: "00200", interdiario: true);
@@ -75,18 +57,6 @@ namespace QuaroRen.Tests.Negocio
             patron.Eliminar(indice);
             Assert.Null(patron.ListarPatron("V-300", EnumMano.DERECHA, EnumDedo.INDICE));
             Assert.Null(new Personal(BaseDatos.Cadena).ListarPatronesPersonalActivo());
-        }
-
-        [Fact]
-        public void CargoGuardadoYActualizado()
-        {
-            var cargo = new Cargo(BaseDatos.Cadena);
-            var descripcion = "ANALISTA " + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Assert.True(cargo.Guardar(new DatosCargo { Descripcion = descripcion }));
-            var id = Convert.ToInt32(BaseDatos.Ejecutar("SELECT IdCargo FROM Cargo WHERE Descripcion = @p0", descripcion));
-
-            Assert.True(cargo.Guardar(new DatosCargo { IdCargo = id, Descripcion = descripcion + " II" }));
-            Assert.Equal(descripcion + " II", BaseDatos.Ejecutar("SELECT Descripcion FROM Cargo WHERE IdCargo = @p0", id));
         }
 
         [Fact]

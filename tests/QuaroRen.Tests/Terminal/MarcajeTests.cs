@@ -18,6 +18,12 @@ namespace QuaroRen.Tests.Terminal
 
         public MarcajeTests()
         {
+            // A test's punches stay on one day and can still be moved back past UmbralMarcaje
+            // (5 minutes): about midnight the test waits until the day is 6 minutes old.
+            var ahora = DateTime.Now;
+            var espera = (ahora.Hour == 23 && ahora.Minute >= 58 ? DateTime.Today.AddDays(1) : DateTime.Today).AddMinutes(6) - ahora;
+            if (espera > TimeSpan.Zero)
+                System.Threading.Thread.Sleep(espera);
             BaseDatos.Preparar("Marcaje", "ControlAcceso", "Patron", "Seguridad", "Personal");
             _id = BaseDatos.Persona("V-12345678", carnet: "0001234");
             BaseDatos.Ejecutar("INSERT INTO Patron (IdPersonal, Mano, Dedo, Patron) VALUES (@p0, 0, 1, @p1)", _id, new byte[] { 1, 2, 3, 4 });
@@ -48,12 +54,14 @@ namespace QuaroRen.Tests.Terminal
             Convert.ToString(BaseDatos.Ejecutar("SELECT GROUP_CONCAT(TipoMarcaje ORDER BY Fecha) FROM Marcaje WHERE IdPersonal = @p0", id));
 
         /// <summary>
-        /// Moves the stored punches back, as if they had been made that long ago.
+        /// Moves the stored punches back, as if they had been made that long ago, but not before
+        /// the day began: they stay today's punches, earlier than now.
         /// </summary>
         private static void Atrasar(int minutos)
         {
-            BaseDatos.Ejecutar("UPDATE Marcaje SET Fecha = Fecha - INTERVAL @p0 MINUTE", minutos);
-            BaseDatos.Ejecutar("UPDATE ControlAcceso SET HoraEntrada = HoraEntrada - INTERVAL @p0 MINUTE, HoraSalida = HoraSalida - INTERVAL @p0 MINUTE", minutos);
+            BaseDatos.Ejecutar("UPDATE Marcaje SET Fecha = GREATEST(Fecha - INTERVAL @p0 MINUTE, CURDATE())", minutos);
+            BaseDatos.Ejecutar("UPDATE ControlAcceso SET HoraEntrada = GREATEST(HoraEntrada - INTERVAL @p0 MINUTE, CURDATE()), " +
+                "HoraSalida = GREATEST(HoraSalida - INTERVAL @p0 MINUTE, CURDATE())", minutos);
         }
 
         [Fact]
