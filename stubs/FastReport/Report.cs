@@ -1,6 +1,7 @@
 // Stand-in for FastReport (not served by any registry; a report renderer). Report keeps the
-// registered data and the loaded definition; Show opens a plain window with the first registered
-// table in a grid. DevComponents.DotNetBar.Wizard is an empty control.
+// registered data; Show opens a plain window with the first registered table in a grid (the
+// report's definition and parameters are not rendered). DevComponents.DotNetBar.Wizard is an
+// empty control.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -12,9 +13,6 @@ namespace FastReport
     public class Report : IDisposable
     {
         private readonly List<DataTable> _tablas = new List<DataTable>();
-        private readonly Dictionary<string, object> _parametros = new Dictionary<string, object>();
-
-        private string _definicion;
 
         public void RegisterData(DataSet data, string name)
         {
@@ -23,12 +21,10 @@ namespace FastReport
 
         public void LoadFromString(string definicion)
         {
-            _definicion = definicion;
         }
 
         public void SetParameterValue(string nombre, object valor)
         {
-            _parametros[nombre] = valor;
         }
 
         public void Show(bool modal)

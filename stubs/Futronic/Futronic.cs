@@ -12,13 +12,10 @@ namespace Futronic.SDKHelper
 {
     public enum FTR_PROGRESS
     {
-        Idle
     }
 
     public enum VersionCompatible
     {
-        ftr_version_previous,
-        ftr_version_current,
         ftr_version_compatible
     }
 
@@ -80,9 +77,9 @@ namespace Futronic.SDKHelper
                 {
                     if (_disposed)
                         return;
-                    OnPutOn?.Invoke(FTR_PROGRESS.Idle);
+                    OnPutOn?.Invoke(default);
                     UpdateScreenImage?.Invoke(new Bitmap(160, 200));
-                    OnTakeOff?.Invoke(FTR_PROGRESS.Idle);
+                    OnTakeOff?.Invoke(default);
                     completar(true, RETCODE_OK, captura);
                 }, null);
                 File.Delete(archivo);

@@ -126,12 +126,12 @@ namespace Telerik.WinControls.OldShapeEditor
     }
 }
 
+// Telerik.WinControls.Data, UI.Localization and UI.Data each hold one empty type only so that the
+// using directives of frmDetalleHuellas, frmReportes and frmMarcaje resolve.
 namespace Telerik.WinControls.Data
 {
     public enum ListSortDirection
     {
-        Ascending,
-        Descending
     }
 }
 
@@ -408,7 +408,6 @@ namespace Telerik.WinControls.UI
 
     public enum ClockDisplayType
     {
-        Analog,
         Digital
     }
 
@@ -545,14 +544,6 @@ namespace Telerik.WinControls.UI
 
     public class GridViewCellEventArgs : EventArgs
     {
-        public GridViewCellEventArgs(int rowIndex, int columnIndex)
-        {
-            RowIndex = rowIndex;
-            ColumnIndex = columnIndex;
-        }
-
-        public int RowIndex { get; }
-        public int ColumnIndex { get; }
     }
 
     /// <summary>
@@ -626,7 +617,7 @@ namespace Telerik.WinControls.UI
             AllowUserToAddRows = false;
             SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            base.CellValueChanged += (s, e) => CellValueChanged?.Invoke(this, new GridViewCellEventArgs(e.RowIndex, e.ColumnIndex));
+            base.CellValueChanged += (s, e) => CellValueChanged?.Invoke(this, new GridViewCellEventArgs());
         }
 
         public new event GridViewCellEventHandler CellValueChanged;
