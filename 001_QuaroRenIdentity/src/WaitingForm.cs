@@ -22,7 +22,12 @@ namespace QuaroRen.Identity
             lblMensaje.ForeColor = tipo == EnumTipoMensaje.Error ? Color.DarkRed : Color.DarkBlue;
             Text = tipo == EnumTipoMensaje.Error ? "  QUAROREN - ERROR" : "  QUAROREN";
             _cierre.Interval = Math.Max(1, Properties.Settings.Default.DuracionMensajes * 1000);
-            _cierre.Tick += (s, e) => Close();
+            _cierre.Tick += new EventHandler(this.cierre_Tick);
+        }
+
+        private void cierre_Tick(object sender, EventArgs e)
+        {
+            Close();
         }
 
         protected override void OnShown(EventArgs e)

@@ -48,6 +48,16 @@ namespace QuaroRen.Identity
                 Detalle(cargo);
         }
 
+        private void btnSalir_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void frmCargos_Load(object sender, EventArgs e)
+        {
+            CargarCargos();
+        }
+
         private void InitializeComponent()
         {
             this.rdMenu = new RadMenu();
@@ -81,14 +91,13 @@ namespace QuaroRen.Identity
             this.btnSalir.Image = Properties.Resources.logout_32;
             this.btnSalir.Text = "Salir";
             this.btnSalir.TextImageRelation = TextImageRelation.ImageAboveText;
-            this.btnSalir.Click += (s, e) => Close();
+            this.btnSalir.Click += new EventHandler(this.btnSalir_Click);
             // 
             // grid
             // 
             this.grid.Dock = DockStyle.Fill;
             this.grid.Name = "grid";
             this.grid.ReadOnly = true;
-            this.grid.CellDoubleClick += (s, e) => btnEditar_Click(s, e);
             // 
             // frmCargos
             // 
@@ -98,7 +107,7 @@ namespace QuaroRen.Identity
             this.Name = "frmCargos";
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "  Cargos";
-            this.Load += (s, e) => CargarCargos();
+            this.Load += new EventHandler(this.frmCargos_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

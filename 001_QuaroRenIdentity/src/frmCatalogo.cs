@@ -7,7 +7,7 @@ namespace QuaroRen.Identity
 {
     /// <summary>
     /// A search dialog: the caller fills gridBusqueda; Select tells whether a row was picked
-    /// (double click, Enter or Seleccionar) or the dialog was closed otherwise.
+    /// (Seleccionar) or the dialog was closed otherwise.
     /// </summary>
     public class frmCatalogo : RadForm
     {
@@ -20,20 +20,12 @@ namespace QuaroRen.Identity
             InitializeComponent();
         }
 
-        private void Seleccionar()
+        private void btnSeleccionar_Click(object sender, EventArgs e)
         {
             if (gridBusqueda.CurrentRow == null)
                 return;
             Select = true;
             Close();
-        }
-
-        private void gridBusqueda_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode != Keys.Enter)
-                return;
-            e.Handled = true;
-            Seleccionar();
         }
 
         private void InitializeComponent()
@@ -51,8 +43,6 @@ namespace QuaroRen.Identity
             this.gridBusqueda.ReadOnly = true;
             this.gridBusqueda.Size = new Size(760, 400);
             this.gridBusqueda.TabIndex = 0;
-            this.gridBusqueda.CellDoubleClick += (s, e) => Seleccionar();
-            this.gridBusqueda.KeyDown += new KeyEventHandler(this.gridBusqueda_KeyDown);
             // 
             // btnSeleccionar
             // 
@@ -62,7 +52,7 @@ namespace QuaroRen.Identity
             this.btnSeleccionar.Size = new Size(110, 24);
             this.btnSeleccionar.TabIndex = 1;
             this.btnSeleccionar.Text = "Seleccionar";
-            this.btnSeleccionar.Click += (s, e) => Seleccionar();
+            this.btnSeleccionar.Click += new EventHandler(this.btnSeleccionar_Click);
             // 
             // frmCatalogo
             // 

@@ -90,6 +90,16 @@ namespace QuaroRen.Identity
             CargarPersonal();
         }
 
+        private void btnSalir_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void frmPersonal_Load(object sender, EventArgs e)
+        {
+            CargarPersonal();
+        }
+
         private void InitializeComponent()
         {
             this.rdMenu = new RadMenu();
@@ -139,7 +149,7 @@ namespace QuaroRen.Identity
             this.btnSalir.Image = Properties.Resources.logout_32;
             this.btnSalir.Text = "Salir";
             this.btnSalir.TextImageRelation = TextImageRelation.ImageAboveText;
-            this.btnSalir.Click += (s, e) => Close();
+            this.btnSalir.Click += new EventHandler(this.btnSalir_Click);
             // 
             // grid
             // 
@@ -154,7 +164,7 @@ namespace QuaroRen.Identity
             this.Name = "frmPersonal";
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "  Personal";
-            this.Load += (s, e) => CargarPersonal();
+            this.Load += new EventHandler(this.frmPersonal_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

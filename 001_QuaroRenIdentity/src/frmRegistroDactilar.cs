@@ -40,10 +40,20 @@ namespace QuaroRen.Identity
                 FARN = Properties.Settings.Default.TasaFARN,
                 Version = VersionCompatible.ftr_version_compatible
             };
-            _enrolamiento.OnTakeOff += p => lblMensaje.Text = "Por favor quite el dedo del dispositivo.";
-            _enrolamiento.UpdateScreenImage += imagen => picHuella.Image = imagen;
+            _enrolamiento.OnTakeOff += OnTakeOff;
+            _enrolamiento.UpdateScreenImage += UpdateScreenImage;
             _enrolamiento.OnEnrollmentComplete += OnEnrollmentComplete;
             _enrolamiento.Enrollment();
+        }
+
+        private void OnTakeOff(FTR_PROGRESS Progress)
+        {
+            lblMensaje.Text = "Por favor quite el dedo del dispositivo.";
+        }
+
+        private void UpdateScreenImage(Bitmap hBitmap)
+        {
+            picHuella.Image = hBitmap;
         }
 
         private void OnEnrollmentComplete(bool bSuccess, int nRetCode)

@@ -10,85 +10,85 @@ namespace QuaroRen.Identity.Properties {
         internal Resources() {
         }
         
-        private static System.Drawing.Bitmap Placeholder(int size) {
+        private static System.Drawing.Bitmap ImagenEnBlanco(int size) {
             return new System.Drawing.Bitmap(size, size);
         }
 
         internal static System.Drawing.Bitmap save_32 {
             get {
-                return Placeholder(32);
+                return ImagenEnBlanco(32);
             }
         }
 
         internal static System.Drawing.Bitmap logout_32 {
             get {
-                return Placeholder(32);
+                return ImagenEnBlanco(32);
             }
         }
 
         internal static System.Drawing.Bitmap USER_FINGERPRINT {
             get {
-                return Placeholder(32);
+                return ImagenEnBlanco(32);
             }
         }
 
         internal static System.Drawing.Bitmap exit1 {
             get {
-                return Placeholder(16);
+                return ImagenEnBlanco(16);
             }
         }
 
         internal static System.Drawing.Bitmap ADD {
             get {
-                return Placeholder(32);
+                return ImagenEnBlanco(32);
             }
         }
 
         internal static System.Drawing.Bitmap delete_32 {
             get {
-                return Placeholder(32);
+                return ImagenEnBlanco(32);
             }
         }
 
         internal static System.Drawing.Bitmap CANCEL {
             get {
-                return Placeholder(32);
+                return ImagenEnBlanco(32);
             }
         }
 
         internal static System.Drawing.Bitmap SEARCH {
             get {
-                return Placeholder(32);
+                return ImagenEnBlanco(32);
             }
         }
 
         internal static System.Drawing.Bitmap USB_DISCONNECT {
             get {
-                return Placeholder(32);
+                return ImagenEnBlanco(32);
             }
         }
 
         internal static System.Drawing.Bitmap USB_CONNECT {
             get {
-                return Placeholder(32);
+                return ImagenEnBlanco(32);
             }
         }
 
         internal static System.Drawing.Bitmap Silueta {
             get {
-                return Placeholder(152);
+                return ImagenEnBlanco(152);
             }
         }
 
         internal static System.Drawing.Bitmap CODE_BAR {
             get {
-                return Placeholder(128);
+                return ImagenEnBlanco(128);
             }
         }
 
         internal static System.Drawing.Bitmap accept_us_16 {
             get {
-                return Placeholder(16);
+                return ImagenEnBlanco(16);
             }
         }
     }

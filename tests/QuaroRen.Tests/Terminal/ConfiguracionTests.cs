@@ -149,7 +149,7 @@ namespace QuaroRen.Tests.Terminal
                 Assert.NotNull(Ui.Campo<PictureBox>(dispositivos, "foto").Image);
                 Pulsar(dispositivos, "btnEliminar");
                 dispositivos.Dispose();
-            }, DialogResult.Yes, catalogo => Ui.Llamar(catalogo, "Seleccionar"));
+            }, DialogResult.Yes, catalogo => Ui.Llamar(catalogo, "btnSeleccionar_Click", catalogo, EventArgs.Empty));
             Assert.Contains("Se ha guardado satisfactoriamente.", mensajes[0]);
             Assert.StartsWith("frmCatalogo", mensajes[1]);
             Assert.Contains("Se ha eliminado satisfactoriamente.", mensajes.Last());
@@ -173,7 +173,7 @@ namespace QuaroRen.Tests.Terminal
                     Assert.Equal("V-900", Ui.Campo<RadTextBoxControl>(reportes, "txtDoc").Text);
                     Assert.Equal("ANA PEREZ", Ui.Campo<RadTextBoxControl>(reportes, "txtNombre").Text);
                 }
-            }, atender: catalogo => Ui.Llamar(catalogo, "Seleccionar"));
+            }, atender: catalogo => Ui.Llamar(catalogo, "btnSeleccionar_Click", catalogo, EventArgs.Empty));
         }
 
         [Fact]

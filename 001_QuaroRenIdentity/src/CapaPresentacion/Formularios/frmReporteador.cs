@@ -67,6 +67,16 @@ namespace QuaroRen.Identity.CapaPresentacion.Formularios
             CargarReportes();
         }
 
+        private void btnSalir_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void frmReporteador_Load(object sender, EventArgs e)
+        {
+            CargarReportes();
+        }
+
         private void InitializeComponent()
         {
             this.rdMenu = new RadMenu();
@@ -108,7 +118,7 @@ namespace QuaroRen.Identity.CapaPresentacion.Formularios
             this.btnSalir.Image = Properties.Resources.logout_32;
             this.btnSalir.Text = "Salir";
             this.btnSalir.TextImageRelation = TextImageRelation.ImageAboveText;
-            this.btnSalir.Click += (s, e) => Close();
+            this.btnSalir.Click += new EventHandler(this.btnSalir_Click);
             // 
             // grid
             // 
@@ -123,7 +133,7 @@ namespace QuaroRen.Identity.CapaPresentacion.Formularios
             this.Name = "frmReporteador";
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "  Reporteador";
-            this.Load += (s, e) => CargarReportes();
+            this.Load += new EventHandler(this.frmReporteador_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
