@@ -578,10 +578,19 @@ namespace Telerik.WinControls.UI
         }
 
         /// <summary>
-        /// Mono's grid makes no column for binary or list properties (which it does not show);
-        /// such a name gets a column outside the grid.
+        /// Mono's grid makes its columns again when its handle is made, losing what was set on
+        /// them, so the handle is made before a column is handed out. Mono's grid makes no column
+        /// for binary or list properties (which it does not show); such a name gets a column
+        /// outside the grid.
         /// </summary>
-        public GridViewDataColumn this[string name] => new GridViewDataColumn(_grid.Columns[name] ?? new DataGridViewTextBoxColumn { Name = name });
+        public GridViewDataColumn this[string name]
+        {
+            get
+            {
+                _ = _grid.Handle;
+                return new GridViewDataColumn(_grid.Columns[name] ?? new DataGridViewTextBoxColumn { Name = name });
+            }
+        }
     }
 
     public class GridViewTemplate : ISupportInitialize

@@ -156,12 +156,16 @@ namespace QuaroRen.Tests.Terminal
             Assert.Empty(new ConsultaFacade().ListarDispositivo());
         }
 
+        /// <summary>
+        /// The search dialog of Buscar shows the columns frmReportes leaves visible, at its widths.
+        /// </summary>
         [Fact]
         public void ReporteElegidoCargaSuDefinicionYElTrabajador()
         {
             var reporte = new ReporteDto { NombreMostrar = "Marcajes del mes", Xml = "<Report/>", StringSql = "SELECT * FROM Marcaje WHERE IdPersonal = @Id", Estatus = 1, IdModulo = 1, ImpImpresora = true };
             new DaoMaestros().Guardar(ref reporte);
             BaseDatos.Persona("V-900");
+            var columnas = new string[0];
             Ui.Dialogos(() =>
             {
                 using (var reportes = new frmReportes())
@@ -173,7 +177,12 @@ namespace QuaroRen.Tests.Terminal
                     Assert.Equal("V-900", Ui.Campo<RadTextBoxControl>(reportes, "txtDoc").Text);
                     Assert.Equal("ANA PEREZ", Ui.Campo<RadTextBoxControl>(reportes, "txtNombre").Text);
                 }
-            }, atender: catalogo => Ui.Llamar(catalogo, "btnSeleccionar_Click", catalogo, EventArgs.Empty));
+            }, atender: catalogo =>
+            {
+                columnas = Ui.Campo<RadGridView>(catalogo, "gridBusqueda").Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.Name + " " + c.Width).ToArray();
+                Ui.Llamar(catalogo, "btnSeleccionar_Click", catalogo, EventArgs.Empty);
+            });
+            Assert.Equal(new[] { "Cedula 200", "Nombres 200", "Apellidos 150" }, columnas);
         }
 
         [Fact]
