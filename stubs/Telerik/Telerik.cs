@@ -440,6 +440,17 @@ namespace Telerik.WinControls.UI
         public RadClockElement ClockElement { get; } = new RadClockElement();
         public DigitalClockSettings DigitalClockSettings { get; } = new DigitalClockSettings();
 
+        /// <summary>
+        /// As Telerik's digital clock does, the time is drawn smaller when it does not fit the box.
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            var medida = e.Graphics.MeasureString(Text, Font);
+            var escala = Math.Min(1, Math.Min(Width / medida.Width, Height / medida.Height));
+            using (var letra = new Font(Font.FontFamily, Font.Size * escala, Font.Style))
+                TextRenderer.DrawText(e.Graphics, Text, letra, ClientRectangle, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)
