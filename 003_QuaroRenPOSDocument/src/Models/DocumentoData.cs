@@ -80,12 +80,12 @@ namespace QuaroRen.POSDocument.Models
                 // Each table path becomes the OLE DB data source, which needs the Visual FoxPro
                 // provider installed.
                 string connStr = "Provider=VFPOLEDB.1;Data Source=" + filePath + ";";
-                OleDbConnection dbConn = new OleDbConnection(connStr);
+                using OleDbConnection dbConn = new OleDbConnection(connStr);
                 dbConn.Open();
                 var fileName = Path.GetFileName(filePath);
                 TipoDocumento tipoDocumento;
                 // Detail tables and unknown files are skipped after their connection has already
-                // been opened.
+                // been opened; it is closed at the end of each pass of the loop.
                 if (!dicDocumento.TryGetValue(fileName, out tipoDocumento))
                 {
                     continue;

@@ -229,11 +229,11 @@ namespace QuaroRen.POSDocument.Models
                     Productos = productos;
                     Pagos = pagos;
                     MontoIGTF = reporte.Records[0].MontoIGTF;
-                    // Only the first EFECTIVO_DOLAR payment is used. With no such payment, or no
+                    // The EFECTIVO_DOLAR payments are added up. With no such payment, or no
                     // payments at all, the value is zero.
                     MontoDivisa = Pagos.Pagos != null && 
                                   Pagos.Pagos.Where(x => x.FormaPago == FormaPagoEnum.EFECTIVO_DOLAR).Count() > 0 ? 
-                                  Pagos.Pagos.Where(x => x.FormaPago == FormaPagoEnum.EFECTIVO_DOLAR).FirstOrDefault().Monto : decimal.Zero;
+                                  Pagos.Pagos.Where(x => x.FormaPago == FormaPagoEnum.EFECTIVO_DOLAR).Sum(x => x.Monto) : decimal.Zero;
 
                     return true;
                 }
@@ -270,9 +270,11 @@ namespace QuaroRen.POSDocument.Models
         private string ImpimirFechaParaModeloFiscal()
         {
             // The regex takes the first "dd/MM/yyyy HH:mm:ss" match, and the backreference
-            // requires the same separator on both sides of the month. With no match the empty
-            // string makes Parse throw, and the caller's catch handles it.
-            DateTime fecha = DateTime.Parse(Regex.Match(FechaEmision, @"([0-2][0-9]|3[0-1])(\/|-)(0[1-9]|1[0-2])\2(\d{4})(\s)([1-9]|[0-1][0-9]|[12][0-3])(:)([1-9]|[0-5][0-9])(:)([1-9]|[0-5][0-9])").Value);
+            // requires the same separator on both sides of the month. The match is read day first
+            // whatever the machine's culture. With no match the empty string makes ParseExact
+            // throw, and the caller's catch handles it.
+            DateTime fecha = DateTime.ParseExact(Regex.Match(FechaEmision, @"([0-2][0-9]|3[0-1])(\/|-)(0[1-9]|1[0-2])\2(\d{4})(\s)([1-9]|[0-1][0-9]|[12][0-3])(:)([1-9]|[0-5][0-9])(:)([1-9]|[0-5][0-9])").Value,
+                new[] { "dd/MM/yyyy H:m:s", "dd-MM-yyyy H:m:s" }, CultureInfo.InvariantCulture, DateTimeStyles.None);
             var fechaString = "FECHA: " + fecha.ToString("dd-MM-yyyy");
             // "HH" is the 24-hour clock, so 15:30 prints as 15:30.
             var horaString = " HORA: " + fecha.ToString("HH:mm");
@@ -320,7 +322,7 @@ namespace QuaroRen.POSDocument.Models
                 var totalMercancia = "Bs " + TotalMercancia.ToString("N") + " ";
                 // This is kept within half the width because the tax amount is appended on the
                 // same printed line right after it.
-                string package = mercancia + (String.Concat(Enumerable.Repeat(" ", ((_configuracionImpresora.TotalColumnas / 2)) - mercancia.Length - totalMercancia.Length))) + totalMercancia;
+                string package = mercancia + (String.Concat(Enumerable.Repeat(" ", Math.Max(1, (_configuracionImpresora.TotalColumnas / 2) - mercancia.Length - totalMercancia.Length)))) + totalMercancia;
 
                 return package;
 
@@ -399,7 +401,7 @@ namespace QuaroRen.POSDocument.Models
 
                 var impuesto = "  IVA G" + PorcentajeImpuesto.ToString("N") + "%";
                 var totalImpuesto = "Bs " + TotalImpuesto.ToString("N");
-                string package = impuesto + (String.Concat(Enumerable.Repeat(" ", ((_configuracionImpresora.TotalColumnas / 2)) - impuesto.Length - totalImpuesto.Length))) + totalImpuesto;
+                string package = impuesto + (String.Concat(Enumerable.Repeat(" ", Math.Max(1, (_configuracionImpresora.TotalColumnas / 2) - impuesto.Length - totalImpuesto.Length)))) + totalImpuesto;
 
                 return package;
             }
@@ -480,7 +482,7 @@ namespace QuaroRen.POSDocument.Models
             {
                 var mercancia = "BI IGTF3,00%";
                 var totalMercancia = string.Format("Bs {0:N} ", MontoDivisa);
-                string package = mercancia + (String.Concat(Enumerable.Repeat(" ", ((_configuracionImpresora.TotalColumnas / 2)) - mercancia.Length - totalMercancia.Length))) + totalMercancia;
+                string package = mercancia + (String.Concat(Enumerable.Repeat(" ", Math.Max(1, (_configuracionImpresora.TotalColumnas / 2) - mercancia.Length - totalMercancia.Length)))) + totalMercancia;
 
                 return package;
 
@@ -499,7 +501,7 @@ namespace QuaroRen.POSDocument.Models
             {
                 var montoIGTF = "  IGTF3,00%";
                 var montoIGTFNumeral = string.Format("Bs {0:N}", MontoIGTF);
-                string package = montoIGTF + (String.Concat(Enumerable.Repeat(" ", (_configuracionImpresora.TotalColumnas / 2) - montoIGTF.Length - montoIGTFNumeral.Length))) + montoIGTFNumeral;
+                string package = montoIGTF + (String.Concat(Enumerable.Repeat(" ", Math.Max(1, (_configuracionImpresora.TotalColumnas / 2) - montoIGTF.Length - montoIGTFNumeral.Length)))) + montoIGTFNumeral;
 
                 return package;
             }
@@ -621,8 +623,8 @@ namespace QuaroRen.POSDocument.Models
         }
 
         /// <summary>
-        /// Prints the fiscal layout, then deletes both input files, whether printing succeeded or
-        /// failed.
+        /// Prints the fiscal layout, then deletes both input files once the document was sent to the
+        /// printer; a document that could not be sent keeps them.
         /// </summary>
         public void ImprimirDocumentoModeloFiscal()
         {
@@ -630,6 +632,7 @@ namespace QuaroRen.POSDocument.Models
             var documento = TipoDocumento == Enums.TipoDocumentoEnum.F ? NumeroFactura.ToString() : NumeroDevolucion.ToString();
 
             Log.Information($"Iniciando Impresion Documento Fiscal Tipo {tipoDocumento} Nro --> {documento} Serie --> {Serie} Modelo del documento --> {_configuracion.modeloDocumento}");
+            bool impreso = false;
             try
             {
                 #region CUERPO FACTURA
@@ -741,9 +744,10 @@ namespace QuaroRen.POSDocument.Models
                 printer.NewLines(_configuracionImpresora.NumeroLineasFinal);
                 printer.PartialPaperCut();
                 printer.PrintDocument();
+                impreso = true;
                 GuardarDocumento(_configuracion.LastedDocuments, JsonConvert.SerializeObject(this));
                 // Releasing the printer makes any second print call on this instance throw. That
-                // call's catch then only deletes the files.
+                // call's catch then only logs the error.
                 printer = null;
                 // Deleting the files after printing keeps the watcher from printing the same
                 // document again.
@@ -752,9 +756,13 @@ namespace QuaroRen.POSDocument.Models
             }
             catch (Exception ex)
             {
-
-                File.Delete(_configuracion.WatchDocumentFolder + @"\" + _configuracion.DocumentFileName);
-                File.Delete(_configuracion.WatchDocumentFolder + @"\" + _configuracion.DetailDocumentFileName);
+                // A document that did not reach the printer keeps its files, so the next pass
+                // prints it.
+                if (impreso)
+                {
+                    File.Delete(_configuracion.WatchDocumentFolder + @"\" + _configuracion.DocumentFileName);
+                    File.Delete(_configuracion.WatchDocumentFolder + @"\" + _configuracion.DetailDocumentFileName);
+                }
                 logFile.Error(ex, "Se ha generado un error durante el proceso de Impresion");
             }
         }
@@ -769,6 +777,7 @@ namespace QuaroRen.POSDocument.Models
             var documento = this.TipoDocumento == Enums.TipoDocumentoEnum.F ? this.NumeroFactura.ToString() : this.NumeroDevolucion.ToString();
 
             Log.Information($"Iniciando Impresion Documento Fiscal Tipo {tipoDocumento} Nro --> {documento} Serie --> {this.Serie} Modelo del documento --> {_configuracion.modeloDocumento}");
+            bool impreso = false;
             try
             {
                 #region CUERPO FACTURA
@@ -848,6 +857,7 @@ namespace QuaroRen.POSDocument.Models
                 printer.NewLines(_configuracionImpresora.NumeroLineasFinal);
                 printer.PartialPaperCut();
                 printer.PrintDocument();
+                impreso = true;
                 GuardarDocumento(_configuracion.LastedDocuments, JsonConvert.SerializeObject(this));
                 printer = null;
                 File.Delete(_configuracion.WatchDocumentFolder + @"\" + _configuracion.DocumentFileName);
@@ -855,8 +865,11 @@ namespace QuaroRen.POSDocument.Models
             }
             catch (Exception ex)
             {
-                File.Delete(_configuracion.WatchDocumentFolder + @"\" + _configuracion.DocumentFileName);
-                File.Delete(_configuracion.WatchDocumentFolder + @"\" + _configuracion.DetailDocumentFileName);
+                if (impreso)
+                {
+                    File.Delete(_configuracion.WatchDocumentFolder + @"\" + _configuracion.DocumentFileName);
+                    File.Delete(_configuracion.WatchDocumentFolder + @"\" + _configuracion.DetailDocumentFileName);
+                }
                 logFile.Error(ex, "Se ha generado un error durante el proceso de Impresion");
             }
         }

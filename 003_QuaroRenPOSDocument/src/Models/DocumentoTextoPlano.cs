@@ -97,18 +97,18 @@ namespace QuaroRen.POSDocument.Models
                         logFile.Information($"Imprimiendo archivo {fileName}..Total Lineas {totalLineas}");
                         sr.Close();
                         //Copia de respaldo
-                        if (File.Exists(fileName.Replace("txt", "imp")))
+                        if (File.Exists(Path.ChangeExtension(fileName, "imp")))
                         {
-                            File.Delete(fileName.Replace("txt", "imp"));
+                            File.Delete(Path.ChangeExtension(fileName, "imp"));
                         }
 
-                        // The file is renamed before the buffered text is sent, so a printing
-                        // error after this point leaves it marked as printed.
-                        File.Move(fileName, fileName.Replace("txt", "imp"));
-
                         printer.NewLines(_configuracionImpresora.NumeroLineasFinal);
-                        printer.PrintDocument();
                         printer.FullPaperCut();
+                        printer.PrintDocument();
+
+                        // The file is renamed only once its text and cut were sent, so a printing
+                        // error leaves it as .txt to be printed on the next scan.
+                        File.Move(fileName, Path.ChangeExtension(fileName, "imp"));
 
 
 
@@ -117,6 +117,9 @@ namespace QuaroRen.POSDocument.Models
                 catch (Exception ex)
                 {
                     logFile.Error(ex, "Error al momento de Imprimir Archivo de Texto --> " + fileName);
+                    // What the failed file left in the buffer is dropped, so it is not printed
+                    // with the next one.
+                    printer = new Printer(_configuracionImpresora.Nombre, "IBM860");
                 }
 
             }

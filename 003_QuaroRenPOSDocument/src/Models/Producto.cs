@@ -20,9 +20,9 @@ namespace QuaroRen.POSDocument.Models
             {
                 var ent = Cantidad;
 
-                // A fractional quantity gives its whole part, so 2.5 gives 2 and 0.5 gives 0; a
-                // whole quantity always gives 1.
-                return (ent - Math.Truncate(ent)) > 0 ? (int)Cantidad : 1;
+                // A whole quantity gives its units, so 3 gives 3; a fractional (weighed) quantity
+                // counts as 1.
+                return (ent - Math.Truncate(ent)) > 0 ? 1 : (int)Cantidad;
             }
         }
         public ImpresoraTicket ConfiguracionImpresora { get; set; }
@@ -81,11 +81,12 @@ namespace QuaroRen.POSDocument.Models
             if (_stringAux.Length > ConfiguracionImpresora.TotalColumnas)
             {
                 // Cuts the name by the overflow and puts the tax mark back; with 40 columns and a
-                // 52-character line, 12 characters are removed, keeping 24 of the 36.
-                line = line.Replace(iva, "").Trim().Substring(0, maxLenLine - (_stringAux.Length - ConfiguracionImpresora.TotalColumnas)).Trim() + " " + iva;
+                // 52-character line, 12 characters are removed, keeping 24 of a 36-character name.
+                string nombre = line.Replace(iva, "").Trim();
+                line = nombre.Substring(0, Math.Max(0, nombre.Length - (_stringAux.Length - ConfiguracionImpresora.TotalColumnas))).Trim() + " " + iva;
 
                 replaceRange = ConfiguracionImpresora.TotalColumnas - line.Length - addValue.Length;
-                addValue = string.Concat(Enumerable.Repeat(" ", replaceRange)) + addValue;
+                addValue = string.Concat(Enumerable.Repeat(" ", Math.Max(1, replaceRange))) + addValue;
                 _stringAux = line + addValue;
             }
             return _stringAux;

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using QuaroRen.POSDocument.Enums;
@@ -69,20 +70,99 @@ namespace QuaroRen.Tests.POSDocument
             Assert.False(new DocumentoFiscal(impresion.Configuracion, Impresion.Log).InicializarDocumento());
         }
 
+        /// <summary>
+        /// A file the printer did not take keeps its .txt name and is printed, once, on the next
+        /// scan, with its cut; a folder whose name holds "txt" keeps its name.
+        /// </summary>
         [Fact]
         public void TextoPlanoImpresoYRenombrado()
         {
             var impresion = new Impresion();
+            var impresora = impresion.Configuracion.PrinterName;
+            impresion.Configuracion.WatchRecibeFolder = Path.Combine(impresion.Carpeta, "recibe_txt");
+            impresion.Configuracion.PrinterName = Path.Combine(impresion.Carpeta, "apagada", "impresora.bin");
             Directory.CreateDirectory(impresion.Configuracion.WatchRecibeFolder);
             File.WriteAllLines(Path.Combine(impresion.Configuracion.WatchRecibeFolder, "a.txt"), new[] { "LINEA UNO", "LINEA DOS" });
             File.WriteAllLines(Path.Combine(impresion.Configuracion.WatchRecibeFolder, "b.txt"), new[] { "OTRA" });
+            var servicio = new DocumentoTextoPlano(impresion.Configuracion, Impresion.Log);
 
+            servicio.ImprimirDocumentos();
+            Assert.Equal(new[] { "a.txt", "b.txt" }, Directory.GetFiles(impresion.Configuracion.WatchRecibeFolder).Select(Path.GetFileName).OrderBy(n => n));
+
+            impresion.Configuracion.PrinterName = impresora;
             new DocumentoTextoPlano(impresion.Configuracion, Impresion.Log).ImprimirDocumentos();
 
             var recibo = impresion.Recibo();
-            Assert.Contains("LINEA DOS", recibo);
-            Assert.Contains("OTRA", recibo);
+            Assert.Single(recibo, "LINEA DOS");
+            Assert.Single(recibo, "OTRA");
+            Assert.Equal(new byte[] { 0x1D, (byte)'V', 0 }, File.ReadAllBytes(impresora).Skip((int)new FileInfo(impresora).Length - 3));
             Assert.Equal(new[] { "a.imp", "b.imp" }, Directory.GetFiles(impresion.Configuracion.WatchRecibeFolder).Select(Path.GetFileName).OrderBy(n => n));
+        }
+
+        /// <summary>
+        /// A sale the printer did not take keeps its files, in either layout, and prints on the
+        /// next pass; the item count adds the units of whole quantities and 1 for a weighed one.
+        /// </summary>
+        [Fact]
+        public void DocumentoNoImpresoSeConservaHastaImprimirse()
+        {
+            var impresion = new Impresion(ModeloDocumentoEnum.Regular);
+            var impresora = impresion.Configuracion.PrinterName;
+            impresion.Configuracion.PrinterName = Path.Combine(impresion.Carpeta, "apagada", "impresora.bin");
+            impresion.Documento(Impresion.Reporte(Impresion.Registro("F", "HARINA PAN 1KG", 40, 2, 16), Impresion.Registro("F", "QUESO", 10, 0.5m, 0)), "{\"Records\":[],\"RecordCount\":\"0\"}");
+
+            var documento = new DocumentoFiscal(impresion.Configuracion, Impresion.Log);
+            Assert.True(documento.InicializarDocumento());
+            documento.ImprimirDocumentoModeloFiscal();
+            documento = new DocumentoFiscal(impresion.Configuracion, Impresion.Log);
+            Assert.True(documento.InicializarDocumento());
+            documento.ImprimirDocumentoModeloRegular();
+            Assert.True(File.Exists(impresion.Encabezado) && File.Exists(impresion.Detalle));
+
+            impresion.Configuracion.PrinterName = impresora;
+            documento = new DocumentoFiscal(impresion.Configuracion, Impresion.Log);
+            Assert.True(documento.InicializarDocumento());
+            documento.ImprimirDocumentoModeloRegular();
+            Assert.Contains("Cantidad Items: 3", impresion.Recibo());
+            Assert.False(File.Exists(impresion.Encabezado) || File.Exists(impresion.Detalle));
+        }
+
+        /// <summary>
+        /// On narrow paper a large amount still prints: a short name is cut to fit its line, and
+        /// the taxed base keeps its place beside the tax.
+        /// </summary>
+        [Fact]
+        public void MontosGrandesEnPapelAngosto()
+        {
+            var impresion = new Impresion(columnas: 40);
+            impresion.Documento(Impresion.Reporte(Impresion.Registro("D", "HARINA PAN DE MAIZ BLANCO 1KG", 617283.94m, 2, 16)
+                .Replace("\"TotalMercancia\":100.00", "\"TotalMercancia\":1234567.89").Replace("\"TotalImpuesto\":16.00", "\"TotalImpuesto\":197530.86")), "");
+            var documento = new DocumentoFiscal(impresion.Configuracion, Impresion.Log);
+
+            Assert.True(documento.InicializarDocumento());
+            documento.ImprimirDocumentoModeloFiscal();
+
+            var recibo = impresion.Recibo();
+            Assert.Contains("HARINA PAN DE MAIZ B (G) Bs 1.234.567,88", recibo);
+            Assert.Contains("BI G16,00% Bs 1.234.567,89 IVA G16,00% Bs 197.530,86", recibo.Select(Impresion.Espacios));
+        }
+
+        /// <summary>
+        /// The document's date is read day first on a machine whose culture puts the month first.
+        /// </summary>
+        [Fact]
+        public void FechaLeidaDiaPrimeroEnCualquierCultura()
+        {
+            var impresion = new Impresion();
+            impresion.Documento(Impresion.Reporte(Impresion.Registro("D", "ARROZ 1KG", 20, 1, 0)), "");
+            var documento = new DocumentoFiscal(impresion.Configuracion, Impresion.Log);
+            Assert.True(documento.InicializarDocumento());
+
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            try { documento.ImprimirDocumentoModeloFiscal(); }
+            finally { CultureInfo.CurrentCulture = new CultureInfo("es-VE"); }
+
+            Assert.Contains("FECHA: 15-03-2024                    HORA: 15:30", impresion.Recibo());
         }
     }
 }
