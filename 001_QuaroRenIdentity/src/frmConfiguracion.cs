@@ -6,6 +6,7 @@ using CapaServicio.Facade;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using System.Configuration;
 using System.Collections.Specialized;
@@ -48,6 +49,7 @@ namespace QuaroRen.Identity
             this.Visible = false;
             frmDispositivos frm = new frmDispositivos();
             frm.ShowDialog();
+            frm.Dispose();
             // Detaches the grid so CargaGrid rebinds rows changed in the device dialog, then the
             // configured device is marked again.
             grid.DataSource = null;
@@ -70,15 +72,19 @@ namespace QuaroRen.Identity
         {
             try
             {
-                // Saving is refused only when two or more rows are checked. With none checked, it
-                // goes on using the device fields set earlier.
+                // Saving is refused when two or more rows are checked, or none.
                 if (ValidarActivo())
                 {
                     RadMessageBox.Show("Hay mas de un dispositivo activo al mismo tiempo, verifique.", "QUAROREN", MessageBoxButtons.OK, RadMessageIcon.Exclamation);
                     return;
                 }
-                // Tipo is written before the device is saved. If a later step throws, the empty
-                // catch skips the restart, but this value stays stored.
+                if (!Enumerable.Range(0, grid.Rows.Count).Any(i => grid.Rows[i].Cells["Activo"].Value != null && Convert.ToBoolean(grid.Rows[i].Cells["Activo"].Value)))
+                {
+                    RadMessageBox.Show("No hay dispositivo configurado, debe seleccionar uno y guardar.", "QUAROREN", MessageBoxButtons.OK, RadMessageIcon.Exclamation);
+                    return;
+                }
+                // Tipo is written before the device is saved. If a later step throws, the error is
+                // shown and the restart skipped, but this value stays stored.
                 PropiedadesConfig.SetPropiedad("Tipo", cmbTipo.Text);
                 Guardar();
                 _claseFacade = new MaestroFacade();
@@ -92,8 +98,9 @@ namespace QuaroRen.Identity
                 // on the next load.
                 Application.Restart();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                RadMessageBox.Show("Se ha generado un error: " + ex.Message, "QUAROREN", MessageBoxButtons.OK, RadMessageIcon.Error);
             }
         }
 

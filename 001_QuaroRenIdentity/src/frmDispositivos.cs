@@ -63,7 +63,8 @@ namespace QuaroRen.Identity
                 cargadorArchivo.FilterIndex = 4;
                 cargadorArchivo.FileName = "   ";
                 cargadorArchivo.RestoreDirectory = true;
-                cargadorArchivo.ShowDialog();
+                if (cargadorArchivo.ShowDialog() != DialogResult.OK)
+                    return;
                 rutaAdjunto = cargadorArchivo.FileName;
                 if (cargadorArchivo.FileName.Length > 0)
                 {
@@ -218,8 +219,9 @@ namespace QuaroRen.Identity
                 }
                 RadMessageBox.Show("Se ha guardado satisfactoriamente.", "QUAROREN", MessageBoxButtons.OK, RadMessageIcon.Info);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                RadMessageBox.Show("Se ha generado un error: " + ex.Message, "QUAROREN", MessageBoxButtons.OK, RadMessageIcon.Error);
             }
         }
 
@@ -247,8 +249,9 @@ namespace QuaroRen.Identity
                 Limpiar();
                 RadMessageBox.Show("Se ha eliminado satisfactoriamente.", "QUAROREN", MessageBoxButtons.OK, RadMessageIcon.Info);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                RadMessageBox.Show("Se ha generado un error: " + ex.Message, "QUAROREN", MessageBoxButtons.OK, RadMessageIcon.Error);
             }
         }
 
@@ -284,6 +287,7 @@ namespace QuaroRen.Identity
                 // Select false means the dialog was closed without choosing a row.
                 if (formulario.Select == false)
                 {
+                    formulario.Dispose();
                     Show();
                     return;
                 }
@@ -292,6 +296,9 @@ namespace QuaroRen.Identity
                 // column of DispositivoDto. Hiding the column does not clear its value.
                 Id = Convert.ToInt32(formulario.gridBusqueda.CurrentRow.Cells[0].Value);
                 elementoActual.Id = Id;
+                // The previous record's photo and chosen file go; the loaded one shows its own.
+                rutaAdjunto = "";
+                foto.Image = null;
                 // Only rows whose Id matches are applied. If several matched, the last one would
                 // win.
                 foreach (DispositivoDto dto in listaDispositivoDto.Where(x => x.Id == Id))
@@ -325,10 +332,11 @@ namespace QuaroRen.Identity
                 txtModelo.Enabled = true;
                 btnEliminaImage.Enabled = true;
             }
-            catch
+            catch (Exception ex)
             {
                 Show();
                 Limpiar();
+                RadMessageBox.Show("Se ha generado un error: " + ex.Message, "QUAROREN", MessageBoxButtons.OK, RadMessageIcon.Error);
             }
         }
 

@@ -55,7 +55,8 @@ namespace QuaroRen.Identity
             }
             catch (Exception Ex)
             {
-
+                RadMessageBox.Show("Se ha generado un error: " + Ex.Message, "QUAROREN ", MessageBoxButtons.OK, RadMessageIcon.Error);
+                Log.Fatal("Se ha generado un error leyendo la configuración de la aplicación.", Ex);
             }
         }
 
@@ -126,7 +127,9 @@ namespace QuaroRen.Identity
                     Personal = new Business.Personal(cnTienda);
                 }
 
-                ListaPatronesPersonal = Personal.ListarPatronesPersonalActivo();
+                // Only patterns with a template are kept, so an identified position is also the
+                // position of the person in this list.
+                ListaPatronesPersonal = Personal.ListarPatronesPersonalActivo()?.Where(datos => datos.Template != null).ToList();
                 ListaCarnetEmpleados = Personal.ListarCarnetPersonal();
 
                 if (ListaPatronesPersonal != null)
@@ -135,8 +138,7 @@ namespace QuaroRen.Identity
 
                     int i = 0;
                     // KeyValue is the IdPersonal written as invariant-culture ASCII digits, e.g.
-                    // 1234 becomes the four bytes of "1234". Records without a template are not
-                    // added.
+                    // 1234 becomes the four bytes of "1234".
                     foreach (var registro in ListaPatronesPersonal.Where(datos => datos.Template != null).Select(datos => new FtrIdentifyRecord
                                                                                 {
                                                                                     KeyValue = Encoding.ASCII.GetBytes(datos.IdPersonal.ToString(CultureInfo.InvariantCulture)),
@@ -442,13 +444,15 @@ namespace QuaroRen.Identity
                     Accesos = new ControlAcceso(cnTienda);
                 }
 
-                // If the latest punch cannot be read, the punch is refused with no message.
+                // If the latest punch cannot be read, the punch is refused with a message.
                 try
                 {
                     UltimoMarcaje = Accesos.ObtenerUltimoMarcaje();
                 }
-                catch (Exception)
+                catch (Exception Ex)
                 {
+                    Log.Fatal("Se ha generado un error obteniendo el último marcaje.", Ex);
+                    RadMessageBox.Show("Se ha generado un error: " + Ex.Message, "QUAROREN ", MessageBoxButtons.OK, RadMessageIcon.Error);
                     return false;
                 }
 
@@ -498,9 +502,8 @@ namespace QuaroRen.Identity
                     }
 
                     // The interdaily mode comes only from the card list and only when the card box
-                    // holds text. Fingerprint punches keep it false, and index must then refer to
-                    // ListaCarnetEmpleados.
-                    if (txtNumeroCarnet.Text.Length > 0)
+                    // holds text for a card punch. Fingerprint punches keep it false.
+                    if (!IdentificacionDactilar && txtNumeroCarnet.Text.Length > 0)
                     {
                         ModoInterdiario = ListaCarnetEmpleados[index].MarcajeInterdiario;
                     }
@@ -554,7 +557,9 @@ namespace QuaroRen.Identity
                             if (grid.Rows.Count > 0)
                                 grid.Rows.Clear();
 
-                            if (VerificarUmbralMarcaje(dca.HoraSalida, (DateTime)dca.HoraEntrada))
+                            // Without an entry the wait is measured from the exit alone; with
+                            // neither there is nothing to wait for.
+                            if (VerificarUmbralMarcaje(dca.HoraSalida, dca.HoraEntrada.GetValueOrDefault()))
                                 return true;
 
                             ca.Guardar(da, ref TipoMarcar, ModoInterdiario);
@@ -739,6 +744,7 @@ namespace QuaroRen.Identity
                             frmPrincipal.userInfo = frmLogin.userInfo;
                             frmLogin.Dispose();
                             frmPrincipal.ShowDialog();
+                            frmPrincipal.Dispose();
                             Show();
                         }
                     }
@@ -827,7 +833,8 @@ namespace QuaroRen.Identity
             }
             catch (Exception Ex)
             {
-
+                RadMessageBox.Show("Se ha generado un error: " + Ex.Message, "QUAROREN ", MessageBoxButtons.OK, RadMessageIcon.Error);
+                Log.Fatal("Se ha generado un error procesando el marcaje por carnet.", Ex);
             }
         }
 
@@ -877,9 +884,9 @@ namespace QuaroRen.Identity
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             // The flag is set before the base closing so callbacks still in flight from the SDK
-            // stop updating the form.
+            // stop updating the form; the operation is detached and disposed.
             m_bExit = true;
-            _mOperacionMarcaje = null;
+            RemoverEventos();
             base.OnFormClosing(e);
         }
 

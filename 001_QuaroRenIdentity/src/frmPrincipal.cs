@@ -122,8 +122,8 @@ namespace QuaroRen.Identity
             //Ip PC
             var address = ipHostInfo.AddressList.FirstOrDefault(a => a.AddressFamily == AddressFamily.InterNetwork);
             // Only the first IPv4 address is shown, for example 192.168.1.20. IPv6 entries in the
-            // list are skipped.
-            this.lblIp2.Text = address.ToString();
+            // list are skipped; with no IPv4 address the label stays empty.
+            this.lblIp2.Text = address?.ToString();
 
             //NOmbre PC
             this.lblPc2.Text = EstacionPc.ToString();
@@ -143,6 +143,7 @@ namespace QuaroRen.Identity
             // Staff and positions open as modal dialogs over the main form, which stays visible.
             frmPersonal form = new frmPersonal();
             form.ShowDialog();
+            form.Dispose();
         }
 
         /// <summary>
@@ -157,6 +158,7 @@ namespace QuaroRen.Identity
             this.Visible = false;
             frmConfiguracion form = new frmConfiguracion();
             form.ShowDialog();
+            form.Dispose();
             this.Visible = true;
         }
 
@@ -164,6 +166,7 @@ namespace QuaroRen.Identity
         {
             frmCargos form = new frmCargos();
             form.ShowDialog();
+            form.Dispose();
         }
 
         /// <summary>
@@ -190,6 +193,7 @@ namespace QuaroRen.Identity
 
             //Mostrar el formulario
             form.ShowDialog();
+            form.Dispose();
         }
 
         /// <summary>
@@ -203,6 +207,7 @@ namespace QuaroRen.Identity
             this.Hide();
             frmReportes form = new frmReportes();
             form.ShowDialog();
+            form.Dispose();
             this.Show();
         }
 
@@ -211,6 +216,7 @@ namespace QuaroRen.Identity
             this.Hide();
             frmAcerca form = new frmAcerca();
             form.ShowDialog();
+            form.Dispose();
             this.Show();
         }
 
@@ -219,6 +225,7 @@ namespace QuaroRen.Identity
             this.Hide();
             CapaPresentacion.Formularios.frmReporteador form = new CapaPresentacion.Formularios.frmReporteador();
             form.ShowDialog();
+            form.Dispose();
             this.Show();
         }
 
@@ -231,11 +238,13 @@ namespace QuaroRen.Identity
             {
                 frmHuellaConsulta form = new frmHuellaConsulta();
                 form.ShowDialog();
+                form.Dispose();
             }
             else
             {
                 frmHuellaConsultaD form = new frmHuellaConsultaD();
                 form.ShowDialog();
+                form.Dispose();
             }
             
             this.Show();

@@ -6,6 +6,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using log4net;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
@@ -123,9 +124,10 @@ namespace QuaroRen.Identity
             busqueda.gridBusqueda.MasterTemplate.Columns["Nombres"].Width = 200;
             busqueda.gridBusqueda.MasterTemplate.Columns["Apellidos"].Width = 150;
             busqueda.ShowDialog();
-            if (!busqueda.Select) return;
+            if (!busqueda.Select) { busqueda.Dispose(); return; }
             txtDoc.Text = busqueda.gridBusqueda.CurrentRow.Cells["Cedula"].Value.ToString();
             txtNombre.Text = busqueda.gridBusqueda.CurrentRow.Cells["Nombres"].Value.ToString() + " " + busqueda.gridBusqueda.CurrentRow.Cells["Apellidos"].Value.ToString();
+            busqueda.Dispose();
         }
 
         #region menu principal
@@ -149,11 +151,13 @@ namespace QuaroRen.Identity
             try
             {
                 _sqlOld = _sql;
-                _sql = _sql.Replace("@", "").Replace("(", " ").Replace(")", "");
+                _sql = _sql.Replace("(", " ").Replace(")", "");
                 string documento = txtDoc.Text.ToString();
-                _sql = _sql.Replace("Id", documento == "" || !documento.All(c => c >= '0' && c <= '9') ? "0" : documento);
-                _sql = _sql.Replace("FechaDesde", "'" + fechaDesde.Value.ToShortDateString() +"'");
-                _sql = _sql.Replace("FechaHasta", "'" + fechaHasta.Value.ToShortDateString() + "'");
+                // Only the parameters (@Id, @FechaDesde, @FechaHasta) are replaced; dates go as
+                // yyyyMMdd, which the server reads the same in any language.
+                _sql = Regex.Replace(_sql, @"@Id\b", documento == "" || !documento.All(c => c >= '0' && c <= '9') ? "0" : documento);
+                _sql = _sql.Replace("@FechaDesde", "'" + fechaDesde.Value.ToString("yyyyMMdd") +"'");
+                _sql = _sql.Replace("@FechaHasta", "'" + fechaHasta.Value.ToString("yyyyMMdd") + "'").Replace("@", "");
             }
             catch (Exception ex)
             {
@@ -202,6 +206,7 @@ namespace QuaroRen.Identity
             }
             catch (Exception)
             {
+                _sql = _sqlOld;
                 RadMessageBox.Show("Hubo problema con la configuración del reporte, debe corregirla.", "QUAROREN", MessageBoxButtons.OK, RadMessageIcon.Error);
             }
         }
@@ -229,8 +234,9 @@ namespace QuaroRen.Identity
                 _sqlOld = _sql;
                 _imprimirDirecto = reporteDto.ImpImpresora;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                RadMessageBox.Show("Se ha generado un error: " + ex.Message, "QUAROREN", MessageBoxButtons.OK, RadMessageIcon.Error);
             }
         }
         #endregion

@@ -23,6 +23,12 @@ namespace QuaroRen.Identity
 
         private void btnGuardar_Click(object sender, EventArgs e)
         {
+            if (txtCont1.Text == "")
+            {
+                RadMessageBox.Show("Debe insertar contraseña.", "QUAROREN", System.Windows.Forms.MessageBoxButtons.OK, RadMessageIcon.Error);
+                txtCont1.Focus();
+                return;
+            }
             if (txtCont1.Text != txtCont2.Text)
             {
                 RadMessageBox.Show("Contraseñas no coinciden.", "QUAROREN", System.Windows.Forms.MessageBoxButtons.OK, RadMessageIcon.Error);

@@ -45,6 +45,8 @@ namespace QuaroRen.Tests.Terminal
             var creacion = Ui.Dialogos(() =>
             {
                 var principal = new frmSeguridadPrincipal();
+                Pulsar(principal, "btnGuardar");
+                Assert.False(File.Exists(Cont));
                 Escribir(principal, "txtCont1", "SECRETA");
                 Escribir(principal, "txtCont2", "OTRA");
                 Pulsar(principal, "btnGuardar");
@@ -53,7 +55,8 @@ namespace QuaroRen.Tests.Terminal
                 Pulsar(principal, "btnGuardar");
             });
             Assert.Equal("SECRETA", Crypto.DecryptString(File.ReadAllLines(Cont).Single()));
-            Assert.Contains("Contraseñas no coinciden.", creacion[0]);
+            Assert.Contains("Debe insertar contraseña.", creacion[0]);
+            Assert.Contains("Contraseñas no coinciden.", creacion[1]);
 
             var errada = Ui.Dialogos(() =>
             {
@@ -156,6 +159,18 @@ namespace QuaroRen.Tests.Terminal
             Assert.False(Registro(new DatosSeguridad { UserName = "luis", Rol = EnumRol.Sistema }, "NORMAL"));
             Assert.False(Registro(null, "OTRO"));
             Assert.True(Registro(null, "NORMAL"));
+
+            // A machine whose name resolves to IPv6 addresses only shows no IP.
+            Ui.Run(() =>
+            {
+                using (var menu = new frmPrincipal())
+                {
+                    typeof(frmPrincipal).GetField("ipHostInfo", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .SetValue(menu, new System.Net.IPHostEntry { AddressList = new[] { System.Net.IPAddress.IPv6Loopback } });
+                    menu.Show();
+                    Assert.True(string.IsNullOrEmpty(Ui.Campo<RadLabelElement>(menu, "lblIp2").Text));
+                }
+            });
         }
     }
 }

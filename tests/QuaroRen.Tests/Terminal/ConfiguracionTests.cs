@@ -79,6 +79,9 @@ namespace QuaroRen.Tests.Terminal
                 Assert.Equal(new[] { true, false }, filas.Select(f => (bool)f.Cells["Activo"].Value));
                 Assert.Equal("NORMAL", Ui.Campo<RadDropDownList>(configuracion, "cmbTipo").Text);
 
+                Clic(grid, "Activo", 0);
+                Pulsar(configuracion, "btnGuardar");
+                Clic(grid, "Activo", 0);
                 Clic(grid, "Activo", 1);
                 Pulsar(configuracion, "btnGuardar");
                 Clic(grid, "Activo", 0);
@@ -86,8 +89,9 @@ namespace QuaroRen.Tests.Terminal
                 Pulsar(configuracion, "btnGuardar");
                 configuracion.Dispose();
             });
-            Assert.Contains("Hay mas de un dispositivo activo al mismo tiempo, verifique.", mensajes[0]);
-            Assert.Contains("reinicirá", mensajes[1]);
+            Assert.Contains("No hay dispositivo configurado, debe seleccionar uno y guardar.", mensajes[0]);
+            Assert.Contains("Hay mas de un dispositivo activo al mismo tiempo, verifique.", mensajes[1]);
+            Assert.Contains("reinicirá", mensajes[2]);
             Assert.Equal("OTRO", Releida().AppSettings.Settings["Tipo"].Value);
             var configurado = new ConsultaFacade().ListarDispositivoConf().Single();
             Assert.Equal(new object[] { segundo, "FS88H" }, new object[] { configurado.Id, configurado.Modelo });
@@ -147,13 +151,24 @@ namespace QuaroRen.Tests.Terminal
                 Pulsar(dispositivos, "btnBuscar");
                 Assert.Equal("U.ARE.U 4500", Ui.Campo<RadTextBox>(dispositivos, "txtModelo").Text);
                 Assert.NotNull(Ui.Campo<PictureBox>(dispositivos, "foto").Image);
+
+                // A device without a photo, found next, shows none.
+                Dispositivo("FS88H");
+                Pulsar(dispositivos, "btnBuscar");
+                Assert.Equal("FS88H", Ui.Campo<RadTextBox>(dispositivos, "txtModelo").Text);
+                Assert.Null(Ui.Campo<PictureBox>(dispositivos, "foto").Image);
                 Pulsar(dispositivos, "btnEliminar");
                 dispositivos.Dispose();
-            }, DialogResult.Yes, catalogo => Ui.Llamar(catalogo, "btnSeleccionar_Click", catalogo, EventArgs.Empty));
+            }, DialogResult.Yes, catalogo =>
+            {
+                var grid = Ui.Campo<RadGridView>(catalogo, "gridBusqueda");
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Last().Cells["Modelo"];
+                Ui.Llamar(catalogo, "btnSeleccionar_Click", catalogo, EventArgs.Empty);
+            });
             Assert.Contains("Se ha guardado satisfactoriamente.", mensajes[0]);
             Assert.StartsWith("frmCatalogo", mensajes[1]);
             Assert.Contains("Se ha eliminado satisfactoriamente.", mensajes.Last());
-            Assert.Empty(new ConsultaFacade().ListarDispositivo());
+            Assert.Equal(new[] { "U.ARE.U 4500" }, new ConsultaFacade().ListarDispositivo().Select(d => d.Modelo));
         }
 
         /// <summary>
@@ -162,7 +177,7 @@ namespace QuaroRen.Tests.Terminal
         [Fact]
         public void ReporteElegidoCargaSuDefinicionYElTrabajador()
         {
-            var reporte = new ReporteDto { NombreMostrar = "Marcajes del mes", Xml = "<Report/>", StringSql = "SELECT * FROM Marcaje WHERE IdPersonal = @Id", Estatus = 1, IdModulo = 1, ImpImpresora = true };
+            var reporte = new ReporteDto { NombreMostrar = "Marcajes del mes", Xml = "<Report/>", StringSql = "SELECT * FROM Marcaje WHERE IdPersonal = @Id AND Fecha BETWEEN @FechaDesde AND @FechaHasta", Estatus = 1, IdModulo = 1, ImpImpresora = true };
             new DaoMaestros().Guardar(ref reporte);
             BaseDatos.Persona("V-900");
             var columnas = new string[0];
@@ -176,6 +191,13 @@ namespace QuaroRen.Tests.Terminal
                     Pulsar(reportes, "btnBuscarTrabajador");
                     Assert.Equal("V-900", Ui.Campo<RadTextBoxControl>(reportes, "txtDoc").Text);
                     Assert.Equal("ANA PEREZ", Ui.Campo<RadTextBoxControl>(reportes, "txtNombre").Text);
+
+                    // Only the parameters take the values; the dates go as yyyyMMdd.
+                    Ui.Campo<RadTextBoxControl>(reportes, "txtDoc").Text = "123";
+                    Ui.Campo<RadDateTimePicker>(reportes, "fechaDesde").Value = new DateTime(2024, 3, 5);
+                    Ui.Campo<RadDateTimePicker>(reportes, "fechaHasta").Value = new DateTime(2024, 3, 15);
+                    Ui.Llamar(reportes, "CambiaValoresSqlImprime");
+                    Assert.Equal("SELECT * FROM Marcaje WHERE IdPersonal = 123 AND Fecha BETWEEN '20240305' AND '20240315'", Ui.Campo<string>(reportes, "_sql"));
                 }
             }, atender: catalogo =>
             {

@@ -76,6 +76,22 @@ namespace QuaroRen.Tests.Terminal
             Assert.NotNull(BaseDatos.Ejecutar("SELECT HoraSalida FROM ControlAcceso WHERE IdPersonal = @p0", _id));
         }
 
+        /// <summary>
+        /// A day's record that holds an exit but no entry takes the punch.
+        /// </summary>
+        [Fact]
+        public void CarnetMarcaSobreRegistroSinEntrada()
+        {
+            BaseDatos.Ejecutar("INSERT INTO ControlAcceso (IdPersonal, Fecha, HoraSalida) VALUES (@p0, CURDATE(), NOW() - INTERVAL 6 MINUTE)", _id);
+            var mensajes = Ui.Dialogos(() =>
+            {
+                Ui.Campo<TextBox>(_pantalla, "txtNumeroCarnet").Text = "0001234";
+                Ui.Llamar(_pantalla, "txtNumeroCarnet_KeyDown", _pantalla, new KeyEventArgs(Keys.Enter));
+            });
+            Assert.Empty(mensajes);
+            Assert.Equal("0", Marcajes(_id));
+        }
+
         [Fact]
         public void HuellaMarcaPorElLector()
         {
