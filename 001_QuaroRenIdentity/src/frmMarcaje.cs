@@ -139,7 +139,7 @@ namespace QuaroRen.Identity
                     int i = 0;
                     // KeyValue is the IdPersonal written as invariant-culture ASCII digits, e.g.
                     // 1234 becomes the four bytes of "1234".
-                    foreach (var registro in ListaPatronesPersonal.Where(datos => datos.Template != null).Select(datos => new FtrIdentifyRecord
+                    foreach (var registro in ListaPatronesPersonal.Select(datos => new FtrIdentifyRecord
                                                                                 {
                                                                                     KeyValue = Encoding.ASCII.GetBytes(datos.IdPersonal.ToString(CultureInfo.InvariantCulture)),
                                                                                     Template = datos.Template

@@ -153,8 +153,9 @@ namespace QuaroRen.Identity
                 _sqlOld = _sql;
                 _sql = _sql.Replace("(", " ").Replace(")", "");
                 string documento = txtDoc.Text.ToString();
-                // Only the parameters (@Id, @FechaDesde, @FechaHasta) are replaced; dates go as
-                // yyyyMMdd, which the server reads the same in any language.
+                // Only the parameters (@Id, @FechaDesde, @FechaHasta) are replaced, then any other
+                // @ is dropped; dates go as yyyyMMdd, which the server reads the same in any
+                // language.
                 _sql = Regex.Replace(_sql, @"@Id\b", documento == "" || !documento.All(c => c >= '0' && c <= '9') ? "0" : documento);
                 _sql = _sql.Replace("@FechaDesde", "'" + fechaDesde.Value.ToString("yyyyMMdd") +"'");
                 _sql = _sql.Replace("@FechaHasta", "'" + fechaHasta.Value.ToString("yyyyMMdd") + "'").Replace("@", "");

@@ -83,11 +83,7 @@ namespace QuaroRen.Tests.Terminal
         public void CarnetMarcaSobreRegistroSinEntrada()
         {
             BaseDatos.Ejecutar("INSERT INTO ControlAcceso (IdPersonal, Fecha, HoraSalida) VALUES (@p0, CURDATE(), NOW() - INTERVAL 6 MINUTE)", _id);
-            var mensajes = Ui.Dialogos(() =>
-            {
-                Ui.Campo<TextBox>(_pantalla, "txtNumeroCarnet").Text = "0001234";
-                Ui.Llamar(_pantalla, "txtNumeroCarnet_KeyDown", _pantalla, new KeyEventArgs(Keys.Enter));
-            });
+            var mensajes = Ui.Dialogos(() => Carnet("0001234"));
             Assert.Empty(mensajes);
             Assert.Equal("0", Marcajes(_id));
         }
