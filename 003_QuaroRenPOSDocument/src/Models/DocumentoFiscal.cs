@@ -267,13 +267,13 @@ namespace QuaroRen.POSDocument.Models
             }
         }
 
-        private string ImpimirFechaParaModeloFiscal()
+        private string ImprimirFechaParaModeloFiscal()
         {
             // The regex takes the first "dd/MM/yyyy HH:mm:ss" match, and the backreference
             // requires the same separator on both sides of the month. The match is read day first
             // whatever the machine's culture. With no match the empty string makes ParseExact
             // throw, and the caller's catch handles it.
-            DateTime fecha = DateTime.ParseExact(Regex.Match(FechaEmision, @"([0-2][0-9]|3[0-1])(\/|-)(0[1-9]|1[0-2])\2(\d{4})(\s)([1-9]|[0-1][0-9]|[12][0-3])(:)([1-9]|[0-5][0-9])(:)([1-9]|[0-5][0-9])").Value,
+            DateTime fecha = DateTime.ParseExact(Regex.Match(FechaEmision, ConfiguracionHelper.regularExpressionForTaxModelDate).Value,
                 new[] { "dd/MM/yyyy H:m:s", "dd-MM-yyyy H:m:s" }, CultureInfo.InvariantCulture, DateTimeStyles.None);
             var fechaString = "FECHA: " + fecha.ToString("dd-MM-yyyy");
             // "HH" is the 24-hour clock, so 15:30 prints as 15:30.
@@ -322,9 +322,7 @@ namespace QuaroRen.POSDocument.Models
                 var totalMercancia = "Bs " + TotalMercancia.ToString("N") + " ";
                 // This is kept within half the width because the tax amount is appended on the
                 // same printed line right after it.
-                string package = mercancia + (String.Concat(Enumerable.Repeat(" ", Math.Max(1, (_configuracionImpresora.TotalColumnas / 2) - mercancia.Length - totalMercancia.Length)))) + totalMercancia;
-
-                return package;
+                return mercancia + (String.Concat(Enumerable.Repeat(" ", Math.Max(1, (_configuracionImpresora.TotalColumnas / 2) - mercancia.Length - totalMercancia.Length)))) + totalMercancia;
 
             }
             catch (Exception ex)
@@ -342,9 +340,7 @@ namespace QuaroRen.POSDocument.Models
                 var mercancia = "Total Descuento:";
                 string totalMercancia = string.Format("{0:N}", this.TotalDescuento);
                 // The amount is right-aligned against the full line width.
-                string package = mercancia + (String.Concat(Enumerable.Repeat(" ", _configuracionImpresora.TotalColumnas - mercancia.Length - totalMercancia.Length))) + totalMercancia;
-
-                return package;
+                return mercancia + (String.Concat(Enumerable.Repeat(" ", _configuracionImpresora.TotalColumnas - mercancia.Length - totalMercancia.Length))) + totalMercancia;
             }
             catch (Exception ex)
             {
@@ -359,9 +355,7 @@ namespace QuaroRen.POSDocument.Models
             {
                 var mercancia = "TOTAL DESCUENTO: ";
                 var totalMercancia = string.Format("Bs {0:N}", this.TotalDescuento);
-                string package = mercancia + (String.Concat(Enumerable.Repeat(" ", _configuracionImpresora.TotalColumnas - mercancia.Length - totalMercancia.Length))) + totalMercancia;
-
-                return package;
+                return mercancia + (String.Concat(Enumerable.Repeat(" ", _configuracionImpresora.TotalColumnas - mercancia.Length - totalMercancia.Length))) + totalMercancia;
             }
             catch (Exception ex)
             {
@@ -401,9 +395,7 @@ namespace QuaroRen.POSDocument.Models
 
                 var impuesto = "  IVA G" + PorcentajeImpuesto.ToString("N") + "%";
                 var totalImpuesto = "Bs " + TotalImpuesto.ToString("N");
-                string package = impuesto + (String.Concat(Enumerable.Repeat(" ", Math.Max(1, (_configuracionImpresora.TotalColumnas / 2) - impuesto.Length - totalImpuesto.Length)))) + totalImpuesto;
-
-                return package;
+                return impuesto + (String.Concat(Enumerable.Repeat(" ", Math.Max(1, (_configuracionImpresora.TotalColumnas / 2) - impuesto.Length - totalImpuesto.Length)))) + totalImpuesto;
             }
             catch (Exception ex)
             {
@@ -443,9 +435,7 @@ namespace QuaroRen.POSDocument.Models
                 // At 58 columns the line is treated as 44 wide. Any other width is treated as 2
                 // characters wider than the configured columns.
                 var freeSpace = _configuracionImpresora.TotalColumnas == 58 ? _configuracionImpresora.TotalColumnas - 14 : _configuracionImpresora.TotalColumnas + 2;
-                string package = labelDocumento + (String.Concat(Enumerable.Repeat(" ", (freeSpace) - labelDocumento.Length - totalDocumento.Length))) + totalDocumento;
-
-                return package;
+                return labelDocumento + (String.Concat(Enumerable.Repeat(" ", (freeSpace) - labelDocumento.Length - totalDocumento.Length))) + totalDocumento;
 
             }
             catch (Exception ex)
@@ -482,9 +472,7 @@ namespace QuaroRen.POSDocument.Models
             {
                 var mercancia = "BI IGTF3,00%";
                 var totalMercancia = string.Format("Bs {0:N} ", MontoDivisa);
-                string package = mercancia + (String.Concat(Enumerable.Repeat(" ", Math.Max(1, (_configuracionImpresora.TotalColumnas / 2) - mercancia.Length - totalMercancia.Length)))) + totalMercancia;
-
-                return package;
+                return mercancia + (String.Concat(Enumerable.Repeat(" ", Math.Max(1, (_configuracionImpresora.TotalColumnas / 2) - mercancia.Length - totalMercancia.Length)))) + totalMercancia;
 
             }
             catch (Exception ex)
@@ -501,9 +489,7 @@ namespace QuaroRen.POSDocument.Models
             {
                 var montoIGTF = "  IGTF3,00%";
                 var montoIGTFNumeral = string.Format("Bs {0:N}", MontoIGTF);
-                string package = montoIGTF + (String.Concat(Enumerable.Repeat(" ", Math.Max(1, (_configuracionImpresora.TotalColumnas / 2) - montoIGTF.Length - montoIGTFNumeral.Length)))) + montoIGTFNumeral;
-
-                return package;
+                return montoIGTF + (String.Concat(Enumerable.Repeat(" ", Math.Max(1, (_configuracionImpresora.TotalColumnas / 2) - montoIGTF.Length - montoIGTFNumeral.Length)))) + montoIGTFNumeral;
             }
             catch (Exception ex)
             {
@@ -522,11 +508,11 @@ namespace QuaroRen.POSDocument.Models
                 var total = montoFinal + charString;
                 // The final total adds IGTF to the document total. For example, 106 + 3.18 =
                 // 109.18.
-                string montoFinalNumerial = (TotalMercancia - TotalDescuento + TotalImpuesto + MontoIGTF).ToString("N");
-                charString = (String.Concat(Enumerable.Repeat(" ", (_configuracionImpresora.TotalColumnas / 2) - montoFinalNumerial.Length)));
-                montoFinalNumerial = charString + montoFinalNumerial;
+                string montoFinalNumeral = (TotalMercancia - TotalDescuento + TotalImpuesto + MontoIGTF).ToString("N");
+                charString = (String.Concat(Enumerable.Repeat(" ", (_configuracionImpresora.TotalColumnas / 2) - montoFinalNumeral.Length)));
+                montoFinalNumeral = charString + montoFinalNumeral;
 
-                return total + montoFinalNumerial;
+                return total + montoFinalNumeral;
 
             }
             catch (Exception ex)
@@ -541,13 +527,11 @@ namespace QuaroRen.POSDocument.Models
             try
             {
                 var montoFinal = "TOTAL   ";
-                var montoFinalNumerial = string.Format("Bs {0:N}", (TotalMercancia - TotalDescuento + TotalImpuesto + MontoIGTF));
+                var montoFinalNumeral = string.Format("Bs {0:N}", (TotalMercancia - TotalDescuento + TotalImpuesto + MontoIGTF));
                 // At 64 columns the line is treated as 48 wide. Any other width is treated as 4
                 // characters narrower.
                 var freeSpace = _configuracionImpresora.TotalColumnas == 64 ? _configuracionImpresora.TotalColumnas - 16 : _configuracionImpresora.TotalColumnas - 4;
-                string package = montoFinal + (String.Concat(Enumerable.Repeat(" ", (freeSpace) - montoFinal.Length - montoFinalNumerial.Length))) + montoFinalNumerial;
-
-                return package;
+                return montoFinal + (String.Concat(Enumerable.Repeat(" ", (freeSpace) - montoFinal.Length - montoFinalNumeral.Length))) + montoFinalNumeral;
             }
             catch (Exception ex)
             {
@@ -664,7 +648,7 @@ namespace QuaroRen.POSDocument.Models
                 printer.NewLines(1);
                 printer.AlignLeft();
                 printer.Append(ImprimirNumeroDocumento());
-                printer.Append(ImpimirFechaParaModeloFiscal());
+                printer.Append(ImprimirFechaParaModeloFiscal());
                 printer.Append(String.Concat(Enumerable.Repeat("-", _configuracionImpresora.TotalColumnas))); //Linea
                 foreach (var producto in this.Productos.OrderBy(p => p.Nombre).ToList())
                 {

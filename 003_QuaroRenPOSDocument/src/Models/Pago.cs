@@ -27,10 +27,9 @@ namespace QuaroRen.POSDocument.Models
 
         public string ItemPago()
         {
-            string line = string.Empty;
             // With 40 columns the half is 20; a longer approval code keeps 17 characters plus
             // "...", giving exactly 20.
-            line = Aprobacion.Trim().Length > (ConfiguracionImpresora.TotalColumnas / 2) ? Aprobacion.Trim().Substring(0, (ConfiguracionImpresora.TotalColumnas / 2) - 3) + "..." : Aprobacion.Trim();
+            string line = Aprobacion.Trim().Length > (ConfiguracionImpresora.TotalColumnas / 2) ? Aprobacion.Trim().Substring(0, (ConfiguracionImpresora.TotalColumnas / 2) - 3) + "..." : Aprobacion.Trim();
             // Pads the left half to its full width; the count must not go negative, or
             // Enumerable.Repeat throws.
             string replaceValue = string.Concat(Enumerable.Repeat(" ", ConfiguracionImpresora.TotalColumnas / 2 - ((line.Length > (ConfiguracionImpresora.TotalColumnas / 2)) ? line.Length - 4 : line.Length)));
@@ -47,10 +46,9 @@ namespace QuaroRen.POSDocument.Models
 
         public string ItemPagoModeloFiscal()
         {
-            string line = string.Empty;
-            line = FormaPagoAImprimir(this.FormaPago);
+            string line = FormaPagoAImprimir(this.FormaPago);
             // Same truncation as ItemPago, applied to the printed payment name.
-            line = line.ToString().Trim().Length > (ConfiguracionImpresora.TotalColumnas / 2) ? line.ToString().Trim().Substring(0, (ConfiguracionImpresora.TotalColumnas / 2) - 3) + "..." : line.ToString().Trim();
+            line = line.Trim().Length > (ConfiguracionImpresora.TotalColumnas / 2) ? line.Trim().Substring(0, (ConfiguracionImpresora.TotalColumnas / 2) - 3) + "..." : line.Trim();
             string replaceValue = string.Concat(Enumerable.Repeat(" ", ConfiguracionImpresora.TotalColumnas / 2 - ((line.Length > (ConfiguracionImpresora.TotalColumnas / 2)) ? line.Length - 4 : line.Length)));
             line = line + replaceValue;
 

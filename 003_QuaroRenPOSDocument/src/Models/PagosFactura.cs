@@ -17,8 +17,7 @@ namespace QuaroRen.POSDocument.Models
 
         public string EncabezadoPagos()
         {
-            string line = string.Empty;
-            line = "APROBACION";
+            string line = "APROBACION";
             // Header uses the same half-width split as Pago.ItemPago so the columns line up.
             string replaceValue = string.Concat(Enumerable.Repeat(" ", ConfiguracionImpresora.TotalColumnas / 2 - line.Trim().Length));
             line = line + replaceValue;

@@ -18,11 +18,9 @@ namespace QuaroRen.POSDocument.Models
         {
             get
             {
-                var ent = Cantidad;
-
                 // A whole quantity gives its units, so 3 gives 3; a fractional (weighed) quantity
                 // counts as 1.
-                return (ent - Math.Truncate(ent)) > 0 ? 1 : (int)Cantidad;
+                return (Cantidad - Math.Truncate(Cantidad)) > 0 ? 1 : (int)Cantidad;
             }
         }
         public ImpresoraTicket ConfiguracionImpresora { get; set; }

@@ -79,15 +79,15 @@ namespace Quaroren.PrinterServicesConfiguration.ValidationProfiles
             RuleFor(configuracion => configuracion.WatchRecibeFolder)
               .NotEqual(configuracion => configuracion.LogFolder).WithMessage("La Ruta de la carpeta Log y el directorio no fiscal no deben coincidir.");
 
-            RuleFor(Configuracion => Configuracion.LineSpacing)
+            RuleFor(configuracion => configuracion.LineSpacing)
                 .NotNull().WithMessage("Debe especificar el espacio entre lineas")
                 .NotEmpty().WithMessage("Debe especificar el espacio entre lineas");
 
-            RuleFor(configuration => configuration.TituloFactura)
+            RuleFor(configuracion => configuracion.TituloFactura)
                 .NotNull().WithMessage("Debe especificar el título de la factura")
                 .NotEmpty().WithMessage("Debe especificar el título de la factura");
 
-            RuleFor(configuration => configuration.TituloDevolucion)
+            RuleFor(configuracion => configuracion.TituloDevolucion)
                .NotNull().WithMessage("Debe especificar el título de la devolución")
                .NotEmpty().WithMessage("Debe especificar el título de la devolución");
 
@@ -99,7 +99,7 @@ namespace Quaroren.PrinterServicesConfiguration.ValidationProfiles
 
             // This condition applies only when the document type is Regular. It currently adds no
             // rules.
-            When(configuration => configuration.modeloDocumento == ModeloDocumentoEnum.Regular, () =>
+            When(configuracion => configuracion.modeloDocumento == ModeloDocumentoEnum.Regular, () =>
             {
             });
         }
