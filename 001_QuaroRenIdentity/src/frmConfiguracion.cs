@@ -20,7 +20,7 @@ namespace QuaroRen.Identity
         private MaestroFacade _claseFacade;
         private ConsultaFacade _consultaFacade;
         private int Id;
-        private int IdDisposivo;
+        private int IdDispositivo;
 
         private System.ComponentModel.IContainer components;
         private ctrlRegistro ctrlRegistro1;
@@ -89,7 +89,7 @@ namespace QuaroRen.Identity
                 Guardar();
                 _claseFacade = new MaestroFacade();
                 _dispositivoDto = new DispositivoDto();
-                _dispositivoDto.Id = IdDisposivo;
+                _dispositivoDto.Id = IdDispositivo;
                 _dispositivoDto.Modelo = Dispositivo;
                 _claseFacade.GuardarDispositivoConf(ref _dispositivoDto, Id);
                 RadMessageBox.Show("Se ha guardado satisfactoriamente y se reinicirá la aplicación " +
@@ -108,8 +108,7 @@ namespace QuaroRen.Identity
         {
             try
             {
-                NameValueCollection sAll;
-                sAll = ConfigurationManager.AppSettings;
+                NameValueCollection sAll = ConfigurationManager.AppSettings;
                 if (sAll.Count == 0)
                 {
                     return;
@@ -184,14 +183,14 @@ namespace QuaroRen.Identity
         private void Guardar()
         {
             grid.CloseEditor();
-            // Takes the first checked row. With none checked, IdDisposivo and Dispositivo keep
+            // Takes the first checked row. With none checked, IdDispositivo and Dispositivo keep
             // their earlier values.
             for (int i = 0; i < grid.Rows.Count; i++)
             {
                 if (grid.Rows[i].Cells["Activo"].Value != null &&
                     Convert.ToBoolean(grid.Rows[i].Cells["Activo"].Value))
                 {
-                    IdDisposivo = Convert.ToInt32(grid.Rows[i].Cells["Id"].Value);
+                    IdDispositivo = Convert.ToInt32(grid.Rows[i].Cells["Id"].Value);
                     Dispositivo = grid.Rows[i].Cells["Modelo"].Value.ToString();
                     break;
                 }

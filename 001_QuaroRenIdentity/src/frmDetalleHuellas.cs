@@ -36,11 +36,10 @@ namespace QuaroRen.Identity
         public void ClickButton(object sender, EventArgs e)
         {
             valorAuxCedula = "";
-            DatosPatron item = null;
-            item = (DatosPatron)((RadButton)sender).Tag;
+            DatosPatron item = (DatosPatron)((RadButton)sender).Tag;
             // A non-null Patron means the finger already has a stored print, so the click offers
             // deletion instead of enrollment.
-            if (((DatosPatron)((RadButton)sender).Tag).Patron != null)
+            if (item.Patron != null)
             {
                 if (RadMessageBox.Show("El dedo seleccionado ya se encuentra registrado. Desea ELIMINAR la huella dactilar?", "QUAROREN ", MessageBoxButtons.YesNo, RadMessageIcon.Question) == DialogResult.Yes)
                 {
@@ -64,7 +63,7 @@ namespace QuaroRen.Identity
 
             // Keeps the current record because _datopersonal is replaced after enrollment.
             DatosPersonal datoPerAux = _datopersonal;
-            Personal _persona;
+            Personal persona;
             // Group 1 uses one enrollment form and the rest use the other. Both are handled
             // identically afterward.
             if (Modulo.IdGrupo == 1)
@@ -102,31 +101,30 @@ namespace QuaroRen.Identity
 
 
             //CARGANDO DATOS PERSONAL
-            _persona = new Personal(null);
             if (Util.Tipo == "NORMAL")
             {
-                _persona = new Personal(CnCadenaConexion);
+                persona = new Personal(CnCadenaConexion);
                 valorAuxCedula = datoPerAux.IdPersonal.ToString();
-                _datopersonal = _persona.Listar(datoPerAux.IdPersonal.ToString());
+                _datopersonal = persona.Listar(datoPerAux.IdPersonal.ToString());
             }
             else
             {
-                _persona = new Personal(cnTienda);
+                persona = new Personal(cnTienda);
                 valorAuxCedula = datoPerAux.Cedula;
-                _datopersonal = _persona.Listar(datoPerAux.Cedula);
+                _datopersonal = persona.Listar(datoPerAux.Cedula);
             }
 
             // Counts button images, so the images must be updated above before this call.
             cantHuellas = ContHuellas();
 
-            rdMensaje.Text = string.Format("<html>Haga click sobre el dedo de la mano que desea registrar y/o actualizar la huella dactilar.<br>Total de huellas dactilares registradas: <b>{0}</b><html>", cantHuellas.ToString());
+            rdMensaje.Text = string.Format("<html>Haga click sobre el dedo de la mano que desea registrar y/o actualizar la huella dactilar.<br>Total de huellas dactilares registradas: <b>{0}</b><html>", cantHuellas);
 
         }
 
         private void frmDetalleHuellas_Load(object sender, EventArgs e)
         {
             CargarDatosHuellas();
-            rdMensaje.Text = string.Format("<html>Haga click sobre el dedo de la mano que desea registrar y/o actualizar la huella dactilar.<br>Total de huellas dactilares registradas: <b>{0}</b><html>", cantHuellas.ToString());
+            rdMensaje.Text = string.Format("<html>Haga click sobre el dedo de la mano que desea registrar y/o actualizar la huella dactilar.<br>Total de huellas dactilares registradas: <b>{0}</b><html>", cantHuellas);
         }
 
         /// <summary>
@@ -138,34 +136,31 @@ namespace QuaroRen.Identity
         private void CargarDatosHuellas()
         {
             cantHuellas = 0;
-            int num = 0;
-            int num2 = 0;
-            foreach (object control in base.Controls)
+            int dedo = 0;
+            int mano = 0;
+            foreach (object control in Controls)
             {
                 if (!(control is RadButton radButton))
                 {
                     continue;
                 }
 
-                DatosPatron datosPatron = new DatosPatron();
+                DatosPatron datosPatron;
                 if (Util.Tipo == "NORMAL")
                 {
                     _patron = new Patron(CnCadenaConexion);
                     // The "NORMAL" mode reads from BD_MARCAJE keyed by IdPersonal. The other mode
                     // reads from SPDV keyed by Cedula.
-                    DatosPatron datosPatron2 = _patron.ListarPatron(_datopersonal.IdPersonal.ToString(), (EnumMano)num2, (EnumDedo)num);
+                    datosPatron = _patron.ListarPatron(_datopersonal.IdPersonal.ToString(), (EnumMano)mano, (EnumDedo)dedo);
                     // With no stored print, a blank pattern with IdPatron 0 still fills the Tag,
                     // so the click handler can always cast it.
-                    if (datosPatron2 == null)
+                    if (datosPatron == null)
                     {
-                        datosPatron2 = new DatosPatron();
-                        datosPatron2.IdPersonal = _datopersonal.IdPersonal;
-                        // GetHashCode on an int returns the int itself, so this equals the plain
-                        // cast.
-                        datosPatron2.Mano = (EnumMano)num2.GetHashCode();
-                        datosPatron2.Dedo = (EnumDedo)num.GetHashCode();
+                        datosPatron = new DatosPatron();
+                        datosPatron.IdPersonal = _datopersonal.IdPersonal;
+                        datosPatron.Mano = (EnumMano)mano;
+                        datosPatron.Dedo = (EnumDedo)dedo;
                     }
-                    datosPatron = datosPatron2;
                     if (datosPatron.IdPatron > 0)
                     {
                         cantHuellas++;
@@ -174,15 +169,14 @@ namespace QuaroRen.Identity
                 else
                 {
                     _patron = new Patron(cnTienda);
-                    DatosPatron datosPatron3 = _patron.ListarPatron(_datopersonal.Cedula, (EnumMano)num2, (EnumDedo)num);
-                    if (datosPatron3 == null)
+                    datosPatron = _patron.ListarPatron(_datopersonal.Cedula, (EnumMano)mano, (EnumDedo)dedo);
+                    if (datosPatron == null)
                     {
-                        datosPatron3 = new DatosPatron();
-                        datosPatron3.Cedula = _datopersonal.Cedula;
-                        datosPatron3.Mano = (EnumMano)num2.GetHashCode();
-                        datosPatron3.Dedo = (EnumDedo)num.GetHashCode();
+                        datosPatron = new DatosPatron();
+                        datosPatron.Cedula = _datopersonal.Cedula;
+                        datosPatron.Mano = (EnumMano)mano;
+                        datosPatron.Dedo = (EnumDedo)dedo;
                     }
-                    datosPatron = datosPatron3;
                     if (datosPatron.IdPatron > 0)
                     {
                         cantHuellas++;
@@ -195,13 +189,13 @@ namespace QuaroRen.Identity
                 // The handler is attached here, so this method runs only once, from Load.
                 radButton.Click += ClickButton;
                 radButton.Tag = datosPatron;
-                num++;
+                dedo++;
                 // After the tenth button the finger index reaches 5 again, so any extra RadButton
                 // would restart at hand 1, finger 0.
-                if (num == 5)
+                if (dedo == 5)
                 {
-                    num = 0;
-                    num2 = 1;
+                    dedo = 0;
+                    mano = 1;
                 }
             }
         }
@@ -210,55 +204,55 @@ namespace QuaroRen.Identity
         /// </summary>
         private int ContHuellas()
         {
-            int num = 0;
+            int cantidad = 0;
             try
             {
                 if (radButton7.Image != null)
                 {
-                    num++;
+                    cantidad++;
                 }
                 if (radButton8.Image != null)
                 {
-                    num++;
+                    cantidad++;
                 }
                 if (radButton9.Image != null)
                 {
-                    num++;
+                    cantidad++;
                 }
                 if (radButton10.Image != null)
                 {
-                    num++;
+                    cantidad++;
                 }
                 if (radButton2.Image != null)
                 {
-                    num++;
+                    cantidad++;
                 }
                 if (radButton6.Image != null)
                 {
-                    num++;
+                    cantidad++;
                 }
                 if (radButton1.Image != null)
                 {
-                    num++;
+                    cantidad++;
                 }
                 if (radButton5.Image != null)
                 {
-                    num++;
+                    cantidad++;
                 }
                 if (radButton4.Image != null)
                 {
-                    num++;
+                    cantidad++;
                 }
                 if (radButton3.Image != null)
                 {
-                    num++;
+                    cantidad++;
                 }
             }
             catch
             {
                 return 0;
             }
-            return num;
+            return cantidad;
         }
     }
 }

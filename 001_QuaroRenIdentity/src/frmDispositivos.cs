@@ -31,7 +31,7 @@ namespace QuaroRen.Identity
         private RadMenuItem btnSalir;
         private RadLabel lblModelo;
         private RadTextBox txtModelo;
-        private RadLabel lmlMarca;
+        private RadLabel lblMarca;
         private RadMenuItem btnGuardar;
         private RadMenuItem btnEliminar;
         private PictureBox foto;
@@ -366,7 +366,7 @@ namespace QuaroRen.Identity
             RadListDataItem itemGrupoFacial = new RadListDataItem();
             lblModelo = new RadLabel();
             txtModelo = new RadTextBox();
-            lmlMarca = new RadLabel();
+            lblMarca = new RadLabel();
             cmbMarca = new RadDropDownList();
             btnCargaFoto = new RadButton();
             cmbTipo = new RadDropDownList();
@@ -385,7 +385,7 @@ namespace QuaroRen.Identity
             lblGrupo = new RadLabel();
             ((ISupportInitialize)lblModelo).BeginInit();
             ((ISupportInitialize)txtModelo).BeginInit();
-            ((ISupportInitialize)lmlMarca).BeginInit();
+            ((ISupportInitialize)lblMarca).BeginInit();
             ((ISupportInitialize)cmbMarca).BeginInit();
             ((ISupportInitialize)btnCargaFoto).BeginInit();
             ((ISupportInitialize)cmbTipo).BeginInit();
@@ -417,13 +417,13 @@ namespace QuaroRen.Identity
             txtModelo.TabIndex = 0;
             txtModelo.ThemeName = "TelerikMetroBlue";
             // 
-            // lmlMarca
+            // lblMarca
             // 
-            lmlMarca.Location = new Point(12, 105);
-            lmlMarca.Name = "lmlMarca";
-            lmlMarca.Size = new Size(37, 18);
-            lmlMarca.TabIndex = 15;
-            lmlMarca.Text = "Marca";
+            lblMarca.Location = new Point(12, 105);
+            lblMarca.Name = "lblMarca";
+            lblMarca.Size = new Size(37, 18);
+            lblMarca.TabIndex = 15;
+            lblMarca.Text = "Marca";
             // 
             // cmbMarca
             // 
@@ -619,7 +619,7 @@ namespace QuaroRen.Identity
             Controls.Add(btnCargaFoto);
             Controls.Add(cmbMarca);
             Controls.Add(foto);
-            Controls.Add(lmlMarca);
+            Controls.Add(lblMarca);
             Controls.Add(lblModelo);
             Controls.Add(txtModelo);
             Controls.Add(rdPersonal);
@@ -631,7 +631,7 @@ namespace QuaroRen.Identity
             Load += new EventHandler(frmDispositivos_Load);
             ((ISupportInitialize)lblModelo).EndInit();
             ((ISupportInitialize)txtModelo).EndInit();
-            ((ISupportInitialize)lmlMarca).EndInit();
+            ((ISupportInitialize)lblMarca).EndInit();
             ((ISupportInitialize)cmbMarca).EndInit();
             ((ISupportInitialize)btnCargaFoto).EndInit();
             ((ISupportInitialize)cmbTipo).EndInit();

@@ -171,9 +171,7 @@ namespace QuaroRen.Identity
                     Accesos = new ControlAcceso(cnTienda);
                 }
 
-                List<DatosUltimosMarcaje> ListaUltimosMarcaje = new List<DatosUltimosMarcaje>();
-
-                ListaUltimosMarcaje = Accesos.ObtenerUltimosAccesos(IdPersonal.ToString());
+                List<DatosUltimosMarcaje> ListaUltimosMarcaje = Accesos.ObtenerUltimosAccesos(IdPersonal);
 
                 if (grid.Rows.Count > 0)
                     grid.Rows.Clear();
@@ -218,9 +216,7 @@ namespace QuaroRen.Identity
         {
             // A new identification operation is built and capture starts immediately. Capture
             // settings come from application settings: fake-finger detection and the FARN rate.
-            FutronicSdkBase operation = new FutronicIdentification();
-            _mOperacionMarcaje = null;
-            _mOperacionMarcaje = operation;
+            _mOperacionMarcaje = new FutronicIdentification();
             _mOperacionMarcaje.FakeDetection = Properties.Settings.Default.HabilitarFake;
             _mOperacionMarcaje.FFDControl = true;
             _mOperacionMarcaje.FARN = Properties.Settings.Default.TasaFARN;
@@ -373,7 +369,7 @@ namespace QuaroRen.Identity
 
                 // Identification receives the candidate count by ref and writes back the position
                 // of the matching record, or -1 when no template matches.
-                int? nRet = ((FutronicIdentification)_mOperacionMarcaje).Identification(_registroHuellas, ref cantidadHuellasComparar);
+                int nRet = ((FutronicIdentification)_mOperacionMarcaje).Identification(_registroHuellas, ref cantidadHuellasComparar);
 
                 if (nRet == FutronicSdkBase.RETCODE_OK)
                 {
@@ -483,7 +479,7 @@ namespace QuaroRen.Identity
                     txtHoraMarcaje.Text = txtHora.Text;
                     txtHoraMarcaje.Refresh();
 
-                    ControlAcceso ca = new ControlAcceso(null);
+                    ControlAcceso ca;
                     DatosControlAcceso da = new DatosControlAcceso();
                     // In NORMAL mode the punch is keyed by IdPersonal and the fingerprint pattern
                     // id (0 for a card). In any other mode it is keyed by Cedula and the pattern
@@ -491,7 +487,7 @@ namespace QuaroRen.Identity
                     if (Util.Tipo == "NORMAL")
                     {
                         ca = new ControlAcceso(CnCadenaConexion);
-                        da.IdPersonal = IdentificacionDactilar == true ? ListaPatronesPersonal[index].IdPersonal : ListaCarnetEmpleados[index].IdPersonal;
+                        da.IdPersonal = IdentificacionDactilar ? ListaPatronesPersonal[index].IdPersonal : ListaCarnetEmpleados[index].IdPersonal;
                         da.IdPatronMarcaje = IdentificacionDactilar ? ListaPatronesPersonal[index].IdPatron : 0;
                     }
                     else
@@ -518,7 +514,7 @@ namespace QuaroRen.Identity
                     // CantMarcajesDiario = 4, the fifth punch is refused once four are stored.
                     if (CantidadMarcajes >= Util.CantMaxMarcajeDiaria)
                     {
-                        WaitingForm msg2 = new WaitingForm("Posee " + CantidadMarcajes.ToString() + " marcajes está sobrepasando la cantidad de marcaje diaria permitida.", EnumTipoMensaje.Info);
+                        WaitingForm msg2 = new WaitingForm("Posee " + CantidadMarcajes + " marcajes está sobrepasando la cantidad de marcaje diaria permitida.", EnumTipoMensaje.Info);
                         msg2.ShowDialog(this);
                         msg2.Dispose();
                         msg2.Visible = false;
@@ -776,7 +772,7 @@ namespace QuaroRen.Identity
         {
             try
             {
-                String valor = txtNumeroCarnet.Text.ToString();
+                String valor = txtNumeroCarnet.Text;
                 if (valor.Length == 0)
                     return;
 
@@ -789,14 +785,14 @@ namespace QuaroRen.Identity
                 // int, a leading "-" or "+" is dropped too.
                 if (!IsNumeric(valor.Substring(0, 1)))
                 {
-                    valor = valor.Substring(1, valor.Length - 1).ToString();
+                    valor = valor.Substring(1, valor.Length - 1);
                 }
 
-                txtNumeroCarnet.Text = valor.ToString();
+                txtNumeroCarnet.Text = valor;
 
                 if (ListaCarnetEmpleados == null)
                 {
-                    txtNumeroCarnet.Text = valor.ToString();
+                    txtNumeroCarnet.Text = valor;
                     RadMessageBox.Show("No existen número de carnet con el cual comparar.", "QUAROREN ", MessageBoxButtons.OK, RadMessageIcon.Info);
                     txtNumeroCarnet.Text = "";
                     picHuella.Image = null;

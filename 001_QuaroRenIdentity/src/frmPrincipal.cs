@@ -126,7 +126,7 @@ namespace QuaroRen.Identity
             this.lblIp2.Text = address?.ToString();
 
             //NOmbre PC
-            this.lblPc2.Text = EstacionPc.ToString();
+            this.lblPc2.Text = EstacionPc;
 
         }
 

@@ -17,7 +17,7 @@ namespace QuaroRen.Identity
             this.errProvider = new ErrorProvider(this.components);
             this.radGroupBox1 = new RadGroupBox();
             this.lblReporte = new RadLabel();
-            this.cmbMarca = new RadDropDownList();
+            this.cmbReporte = new RadDropDownList();
             this.grupoInfo = new RadGroupBox();
             this.lblDoc = new RadLabel();
             this.txtDoc = new RadTextBoxControl();
@@ -80,7 +80,7 @@ namespace QuaroRen.Identity
             // radGroupBox1
             // 
             this.radGroupBox1.Controls.Add(this.lblReporte);
-            this.radGroupBox1.Controls.Add(this.cmbMarca);
+            this.radGroupBox1.Controls.Add(this.cmbReporte);
             this.radGroupBox1.HeaderText = "Reporte";
             this.radGroupBox1.Location = new Point(12, 70);
             this.radGroupBox1.Name = "radGroupBox1";
@@ -92,12 +92,12 @@ namespace QuaroRen.Identity
             this.lblReporte.Name = "lblReporte";
             this.lblReporte.Text = "Reporte";
             // 
-            // cmbMarca
+            // cmbReporte
             // 
-            this.cmbMarca.Location = new Point(110, 22);
-            this.cmbMarca.Name = "cmbMarca";
-            this.cmbMarca.Size = new Size(340, 20);
-            this.cmbMarca.SelectedValueChanged += new System.EventHandler(this.cmbMarca_SelectedValueChanged);
+            this.cmbReporte.Location = new Point(110, 22);
+            this.cmbReporte.Name = "cmbReporte";
+            this.cmbReporte.Size = new Size(340, 20);
+            this.cmbReporte.SelectedValueChanged += new System.EventHandler(this.cmbReporte_SelectedValueChanged);
             // 
             // grupoInfo
             // 

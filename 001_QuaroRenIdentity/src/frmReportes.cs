@@ -53,7 +53,7 @@ namespace QuaroRen.Identity
         private FastReport.DevComponents.DotNetBar.Wizard wizard1;
         private RadGroupBox radGroupBox1;
         private RadLabel lblReporte;
-        private RadDropDownList cmbMarca;
+        private RadDropDownList cmbReporte;
         private RadLabel radLabel1;
         private RadMenuItem radMenuItem1;
 
@@ -66,10 +66,10 @@ namespace QuaroRen.Identity
         private readonly string path = Application.StartupPath + @"\TxtXml.txt";
         private void rdImprimir_Click(object sender, EventArgs e)
         {
-            if (cmbMarca.Text == "<Seleccione>")
+            if (cmbReporte.Text == "<Seleccione>")
             {
                 RadMessageBox.Show("Debe escoger un reporte.", "QUAROREN", MessageBoxButtons.OK, RadMessageIcon.Exclamation);
-                cmbMarca.Focus();
+                cmbReporte.Focus();
                 return;
             }
             CambiaValoresSqlImprime();
@@ -78,7 +78,7 @@ namespace QuaroRen.Identity
 
         private string _sqlOld = "";
 
-        private void cmbMarca_SelectedValueChanged(object sender, EventArgs e)
+        private void cmbReporte_SelectedValueChanged(object sender, EventArgs e)
         {
             CargaValue();
         }
@@ -138,11 +138,11 @@ namespace QuaroRen.Identity
             fechaDesde.Value = DateTime.Now;
             fechaHasta.Value = DateTime.Now;
             _primerValorSelectReporte = true;
-            cmbMarca.DataSource = consultaFacade.ListarReporte();
-            cmbMarca.DisplayMember = "NombreMostrar";
-            cmbMarca.ValueMember = "Id";
-            cmbMarca.Text = "<Seleccione>";
-            cmbMarca.SelectedIndex = -1;
+            cmbReporte.DataSource = consultaFacade.ListarReporte();
+            cmbReporte.DisplayMember = "NombreMostrar";
+            cmbReporte.ValueMember = "Id";
+            cmbReporte.Text = "<Seleccione>";
+            cmbReporte.SelectedIndex = -1;
             _primerValorSelectReporte = false;
         }
 
@@ -152,7 +152,7 @@ namespace QuaroRen.Identity
             {
                 _sqlOld = _sql;
                 _sql = _sql.Replace("(", " ").Replace(")", "");
-                string documento = txtDoc.Text.ToString();
+                string documento = txtDoc.Text;
                 // Only the parameters (@Id, @FechaDesde, @FechaHasta) are replaced, then any other
                 // @ is dropped; dates go as yyyyMMdd, which the server reads the same in any
                 // language.
@@ -225,11 +225,9 @@ namespace QuaroRen.Identity
                 _xml = "";
                 _sql = "";
                 _imprimirDirecto = false;
-                int idReporte = 0;
-                idReporte = Convert.ToInt32(cmbMarca.SelectedValue);
-                ReporteDto reporteDto = new ReporteDto();
+                int idReporte = Convert.ToInt32(cmbReporte.SelectedValue);
                 _consultaFacade = new ConsultaFacade();
-                reporteDto = _consultaFacade.BuscarReporte(idReporte);
+                ReporteDto reporteDto = _consultaFacade.BuscarReporte(idReporte);
                 _xml = reporteDto.Xml;
                 _sql = reporteDto.StringSql;
                 _sqlOld = _sql;

@@ -29,9 +29,9 @@ namespace QuaroRen.Identity
                 return;
             }
             StreamReader streamReader = new StreamReader(Path.GetDirectoryName(Environment.GetCommandLineArgs()[0]) + "\\Cont.txt");
-            string s1 = streamReader.ReadLine();
+            string claveCifrada = streamReader.ReadLine();
             streamReader.Close();
-            if (txtCont.Text == Crypto.DecryptString(s1))
+            if (txtCont.Text == Crypto.DecryptString(claveCifrada))
             {
                 Dispose();
                 frmPrincipal frmPrincipal = new frmPrincipal();
@@ -53,7 +53,7 @@ namespace QuaroRen.Identity
 
         private void txtCont_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13) //Si se presiona "enter" seria 13 
+            if (e.KeyChar == (char)System.Windows.Forms.Keys.Enter)
             {
                 btnEntrar.Focus();
             }

@@ -54,7 +54,7 @@ namespace QuaroRen.Identity
 
         private void txtCont1_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13) //Si se presiona "enter" seria 13 
+            if (e.KeyChar == (char)System.Windows.Forms.Keys.Enter)
             {
                 txtCont2.Focus();
             }
@@ -62,7 +62,7 @@ namespace QuaroRen.Identity
 
         private void txtCont2_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13) //Si se presiona "enter" seria 13 
+            if (e.KeyChar == (char)System.Windows.Forms.Keys.Enter)
             {
                 btnGuardar.Focus();
             }

@@ -186,7 +186,7 @@ namespace QuaroRen.Tests.Terminal
                 using (var reportes = new frmReportes())
                 {
                     reportes.Show();
-                    Ui.Campo<RadDropDownList>(reportes, "cmbMarca").SelectedValue = reporte.Id;
+                    Ui.Campo<RadDropDownList>(reportes, "cmbReporte").SelectedValue = reporte.Id;
                     Assert.Equal(new object[] { "<Report/>", reporte.StringSql, true }, new object[] { Ui.Campo<string>(reportes, "_xml"), Ui.Campo<string>(reportes, "_sql"), Ui.Campo<bool>(reportes, "_imprimirDirecto") });
                     Pulsar(reportes, "btnBuscarTrabajador");
                     Assert.Equal("V-900", Ui.Campo<RadTextBoxControl>(reportes, "txtDoc").Text);
