@@ -45,7 +45,7 @@ namespace QuaroRen.Identity
 
         private void txtClave_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
                 btnEntrar.PerformClick();
         }
 
